@@ -1,0 +1,273 @@
+namespace QuaroRio
+{
+    using System;
+    using System.Drawing;
+    using System.Globalization;
+    using System.Runtime.InteropServices;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    public partial class QuaroRio : Form
+    {
+        /// <summary>
+        /// Writes the slice [bin_StartAdd, bin_EndAdd) of the image page by page starting at
+        /// _Device_StartAdd, reading each page back and comparing it. Any mismatch raises
+        /// error_check, which stops the loop before the next page.
+        /// </summary>
+        public void Download_Process_Dongle(byte[] Download_BinaryData, uint _Device_StartAdd, int _Device_PageSize, int lun, int Memory_Type, int bin_StartAdd, int bin_EndAdd)
+        {
+            // A nonzero error_check from an earlier step or a cancel skips the whole download.
+            if (error_check > 0) { return; }
+
+            int i;
+            int binaryLength;
+            int addressIndex;
+            int buffIndex = 0;
+
+            byte[] downloadPacket;
+            byte[] downloadAddressPacket;
+
+            binaryLength = 0;
+            addressIndex = 0;
+
+            // Fixed 4 MiB staging buffer; the slice bin_StartAdd..bin_EndAdd plus padding must
+            // fit, or the copy throws IndexOutOfRangeException.
+            downloadPacket = new byte[0x400000];
+            downloadAddressPacket = new byte[_Device_PageSize];
+
+            binaryLength = bin_EndAdd - bin_StartAdd;
+
+            for (i = bin_StartAdd; i < bin_EndAdd; i++)
+            {
+                downloadPacket[buffIndex++] = Download_BinaryData[i];
+            }
+
+            if (binaryLength % _Device_PageSize != 0)
+            {
+                // Pads the tail of the image with 0xff up to a whole page, so every MmcWrite below
+                // sends exactly _Device_PageSize bytes. Example: 1000 bytes with 512-byte pages
+                // becomes 1024, the last 24 bytes 0xff.
+                while (binaryLength % _Device_PageSize != 0)
+                {
+                    downloadPacket[binaryLength++] = 0xff;
+                }
+            }
+
+            // For memory type 1 an all-zero page (the freshly allocated page buffer) is first
+            // written to address 0x100000 on lun 0, before any image data.
+            if (Memory_Type == 1)
+            {
+                _ = UsbIo.MmcWrite(downloadAddressPacket, 0, 0x100000, _Device_PageSize);
+                DateTime delayTime = WaitAndGetTime(100);
+            }
+
+            for (i = 0; i < binaryLength; i += _Device_PageSize)
+            {
+                // Checked once per page, so a failed verify or external error stops at the next
+                // page boundary rather than mid-page.
+                if (error_check > 0) { return; }
+
+                if (i % _Device_PageSize == 0)
+                {
+                    if (Continue_Prog)
+                    {
+                        // When resuming (Continue_Prog), the divisor is one page fewer and one is
+                        // added, so the label reaches Percent_Prog-scaled values slightly sooner;
+                        // a single-page image makes this divisor zero and throws
+                        // DivideByZeroException.
+                        UpdateProgressLabel(Progress_Count++ * Percent_Prog / (binaryLength / _Device_PageSize - 1) + 1);
+                    }
+                    else
+                    {
+                        UpdateProgressLabel(Progress_Count++ * Percent_Prog / (binaryLength / _Device_PageSize));
+                    }
+                }
+
+                for (int j = i; j < (i + _Device_PageSize); j++)
+                {
+                    downloadAddressPacket[addressIndex++] = Convert.ToByte(downloadPacket[j]);
+                }
+
+                addressIndex = 0;
+
+                int size = UsbIo.MmcWrite(downloadAddressPacket, lun, (uint)(i + _Device_StartAdd), _Device_PageSize);
+
+                // The waits pump the message loop via DoEvents, keeping the form responsive and
+                // letting the Cancel handler run between USB calls.
+                var waitTime = WaitAndGetTime(100);
+                IntPtr readBuffer = UsbIo.MmcRead(0, lun, (int)(i + _Device_StartAdd), _Device_PageSize);
+                var nextWaitTime = WaitAndGetTime(100);
+
+                byte[] read_Data = new byte[_Device_PageSize];
+
+                // The read-back buffer is copied into managed memory before comparing; exactly one
+                // page is copied.
+                Marshal.Copy(readBuffer, read_Data, 0, _Device_PageSize);
+
+                for (int j = 0; j < _Device_PageSize; j++)
+                {
+                    if (downloadAddressPacket[j] != read_Data[j])
+                    {
+                        // Counts every differing byte; only whether the total is above zero
+                        // matters to callers.
+                        error_check = error_check + 1;
+                    }
+                }
+            }
+        }
+
+        private void OnDownloadClicked(object sender, EventArgs e)
+        {
+            if (context.EraseFirst)
+            {
+                // The erase result replaces the flag, so a later click erases again only if
+                // Erase_Flash returned true.
+                context.EraseFirst = Erase_Flash(context.ScriptPath, context.Password);
+            }
+
+            secondWorkerThread = new Thread(new ThreadStart(USB_Download_Thread));
+            this.Change_ButtonState(false, true);
+            this.Change_ProgressBar_Text(Color.Black, "", true);
+            // Cleared before the worker starts so a previous failure does not abort this run.
+            this.error_check = 0;
+            secondWorkerThread.Start();
+        }
+
+        private void OnCancelClicked(object sender, EventArgs e)
+        {
+            this.error_check = 0;
+
+            this.Change_VerLabel(Color.Black, "", "", string.Format(deviceInfo.Name, 0, 0));
+            this.Change_ButtonState(true, false);
+        }
+
+        private void ResetProgress(int a, int b, int c, int d, int e, bool f)
+        {
+            this.progressBar.Maximum = b;
+            this.progressBar.Minimum = a;
+            this.Progress_Count = c;
+            this.Percent_Prog = d;
+            this.Continue_Prog = f;
+            this.progressBar.Value = e;
+        }
+
+        private void UpdateProgressLabel(int a)
+        {
+            // The bar is capped at 100 because the computed percent can exceed it, while the text
+            // still shows the uncapped value.
+            if (a >= 100)
+            {
+                this.progressBar.Value = 100;
+            }
+            else
+            {
+                this.progressBar.Value = a;
+            }
+
+            this.progressBar.Text = string.Format(CultureInfo.CurrentCulture, "{0}{1}", a, "%");
+            this.percentLabel.Text = string.Format(CultureInfo.CurrentCulture, "{0}{1}", a, "%");
+        }
+
+        /// <summary>
+        /// Busy-waits for the given milliseconds while pumping window messages, and returns the
+        /// time at which the wait ended.
+        /// </summary>
+        private static DateTime WaitAndGetTime(int millisecconds)
+        {
+            DateTime init = DateTime.Now;
+            TimeSpan offset = new TimeSpan(0, 0, 0, 0, millisecconds);
+            DateTime desiredTime = init.Add(offset);
+            while (DateTime.Compare(desiredTime, init) > 0)
+            {
+                Application.DoEvents();
+                init = DateTime.Now;
+            }
+            return DateTime.Now;
+        }
+        public void Change_VerLabel(Color _color, string _txt_GpsVer, string _txt_RdVer, string _DeviceName)
+        {
+            if (string.Equals(_DeviceName, "Receiver") || string.Equals(_DeviceName, "GPS"))
+            {
+                // Both names are shown as "CSR ", and that value also selects the "Ver. " prefix
+                // below.
+                _DeviceName = "CSR ";
+            }
+            this.gpsCaptionLabel.Text = "GPS";
+            this.detailLabel.Text = "RD";
+            this.deviceLabel.ForeColor = _color;
+            this.messageLabel.ForeColor = _color;
+            if (string.Equals(_txt_GpsVer, "Not Found") || string.Equals(_DeviceName, "CSR "))
+            {
+                deviceLabel.Text = "Ver. " + string.Format(_txt_GpsVer, 0, 0);
+            }
+            else
+            {
+                this.deviceLabel.Text = _txt_GpsVer;
+            }
+            this.messageLabel.Text = _txt_RdVer;
+
+            this.Text = "Updater - " + _DeviceName;
+        }
+        public void Change_VerLabel_Dongle(Color _color, string _txt_GpsVer, string _txt_RdVer, string _DeviceName)
+        {
+            if (string.Equals(_DeviceName, "Receiver"))
+            {
+                _DeviceName = "CSR ";
+            }
+            this.gpsCaptionLabel.Text = _txt_GpsVer;
+            this.detailLabel.Text = _txt_RdVer;
+            this.gpsCaptionLabel.ForeColor = _color;
+            this.detailLabel.ForeColor = _color;
+            this.deviceLabel.Text = "";
+            this.messageLabel.Text = "";
+            this.Text = "Updater - " + _DeviceName;
+        }
+
+        public void Change_ButtonState(bool Bt_Down_state, bool Bt_Cancel_state)
+        {
+            downloadButton.Enabled = Bt_Down_state;
+            cancelButton.Enabled = Bt_Cancel_state;
+        }
+
+        public void Change_ProgressBar_Text(Color _color, string _txt_Progressbar, bool _picturebox)
+        {
+            percentLabel.ForeColor = _color;
+            percentLabel.Text = _txt_Progressbar;
+            logoPictureBox.Enabled = _picturebox;
+            logoPictureBox.Visible = _picturebox;
+        }
+
+        public void End_Process(int _error_Check)
+        {
+            // Reads the field, not the _error_Check argument, to decide between failure and
+            // success.
+            if (error_check > 0)
+            {
+                this.ResetProgress(0, 100, 0, 0, 0, false);
+                gpsCaptionLabel.Text = "GPS";
+                detailLabel.Text = "RD";
+
+                // An invalid dongle state is reported as an unsuitable product rather than a
+                // failed update.
+                if (!(this.dongleState.IsValid))
+                {
+                    Change_ProgressBar_Text(Color.Red, "Not a suitable product", false);
+                }
+                else
+                {
+                    Change_ProgressBar_Text(Color.Red, "Software update failed", false);
+                }
+                Change_ButtonState(true, false);
+                return;
+            }
+            else
+            {
+                Change_ButtonState(true, false);
+                catch_decc();
+                this.Change_VerLabel(Color.Blue, this.context.ImagePath, this.context.ScriptPath, string.Format(this.deviceInfo.Name, 0, 0));
+                Change_ProgressBar_Text(Color.Blue, "Update successful", false);
+            }
+            error_check = 0;
+        }
+    }
+}

@@ -1,0 +1,168 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+using System.Runtime.InteropServices;
+
+using App.Resources;
+
+namespace QuaroRio
+{
+    public partial class QuaroRio : Form
+    {
+        /// <summary>
+        /// The exports in UMSPTUpdater.dll are declared Cdecl, so the caller clears the stack after
+        /// each call; a wrong calling convention here would corrupt the stack on return.
+        /// </summary>
+        [DllImport("UMSPTUpdater.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int Connect_USB();
+
+        [DllImport("UMSPTUpdater.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int Disconnect_USB();
+
+        [DllImport("UMSPTUpdater.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int Read_Data(byte data, int add);
+
+        /// <summary>
+        /// The array reads return an unmanaged pointer rather than a managed array, so the caller
+        /// has to copy the bytes out with Marshal before using them.
+        /// </summary>
+        [DllImport("UMSPTUpdater.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern IntPtr Read_Data_array(byte data, int lun, int add, int size);
+
+        [DllImport("UMSPTUpdater.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int Write_Data(byte data, int add);
+
+        [DllImport("UMSPTUpdater.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int Write_Data_array(byte[] data, int lun, uint add, int size);
+
+        [DllImport("UMSPTUpdater.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int Write_Data_array_M(byte[] data, int lun, uint add, int size, int count);
+
+        [DllImport("UMSPTUpdater.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int Read_Write_Data_array(byte[] data, int lun, uint add, int size);
+
+        [DllImport("UMSPTUpdater.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern IntPtr Read_Data_array_M(byte data, int lun, int add, int size, int count);
+
+        //---------------------------------------------------------------
+
+        public static int PAGE_SIZE_for32L1xx;
+        /// <summary>
+        /// These page sizes and start addresses are static and not set here, so they stay zero
+        /// until some other code assigns them before a transfer begins.
+        /// </summary>
+        public static int PAGE_SIZE_for32F100;
+
+        public static int PAGE_SIZE_eFon_25q32;
+        public static int PAGE_SIZE_eFon_25q64;
+        public static int PAGE_SIZE_w25q16;
+        public static int PAGE_SIZE_mx25l1606;
+
+        public static int PAGE_SIZE_for8L151xx;
+
+        public static uint STARTADDR_for8L151xx;
+
+        public static uint STARTADDR_for32F100;
+        public static uint STARTADDR_for32L1xx;
+        public static uint STARTADDR_forDatabase;
+        public static uint STARTADDR_forDBCount;
+
+        public static uint STARTADDR_SF_0x000000;
+
+        //-----------------------------
+
+        public static int GpsMCU_RdDisplayMCU_Type;
+        public static int GpsDisplayMCU_RdMCU_Type;
+        public static int Only_GpsDisplayMCU_Type;
+        public static int Only_RdMCU_Type;
+        public static int MCU_DB;
+        public static int SF_DB;
+
+        public static int MCU_Write;
+        public static int SF_Write;
+        public static int AppBinFile;
+        public static int WebBinFile;
+
+        public static string DateCode;
+
+        //==============================
+
+        public static string GPS_FULL_DB;
+
+        //==============================
+
+        System.ComponentModel.IContainer components;
+        private ProgressBar progressBar;
+        private Button downloadButton;
+        private Button cancelButton;
+        private Label gpsCaptionLabel;
+        private Label detailLabel;
+        private Label percentLabel;
+        private CheckBox continueCheckBox;
+        private PictureBox logoPictureBox;
+        private Panel mainPanel;
+        private Label titleLabel;
+        private Label fileInfoLabel;
+        private Label countLabel;
+        private Label messageLabel;
+        private Label deviceLabel;
+        private PictureBox iconPictureBox;
+        private ImageList imageList;
+        //--
+        private Assembly resourceAssembly;
+        private string[] pathList;
+
+        private BinaryReader mcuReader;
+        private BinaryReader sfReader;
+        private BinaryReader gpsReader;
+        private BinaryReader databaseReader;
+        private BinaryReader dbCountReader;
+        private BinaryReader fileReader;
+
+        /// <summary>
+        /// The transfer runs on worker threads, so any change to the progress bar or labels has to
+        /// be marshalled back to the UI thread.
+        /// </summary>
+        Thread workerThread;
+        Thread secondWorkerThread;
+
+        private byte[] firmwareBuffer;
+        private byte[] databaseBuffer;
+
+        //--
+        public int error_check = 0;
+        public int Progress_Count = 0;
+        public bool Continue_Prog = false;
+        public int Percent_Prog = 0;
+
+        char[] charBuffer;
+
+        //--
+        private UpdateSettings context;
+        private PartitionEntry deviceInfo;
+        private byte[] payloadBuffer;
+        private SegmentDownloader deviceLoader;
+        private RemoteUpdateClient checksumCalculator;
+        private FirmwareImage dongleState;
+
+        /// <summary>
+        /// Only the designer container is disposed here; the readers, the threads and the USB
+        /// connection are not released by this method.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
