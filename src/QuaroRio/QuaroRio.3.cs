@@ -496,7 +496,7 @@ namespace QuaroRio
 
                 // Stops copying at the end of the image data, so any bytes after that point in
                 // M0tor_Dcode keep their initial value.
-                if (dd >= ByteArrayLength.Length(M0tor_OTA_Data))
+                if (m0tor_detect_ii + dd >= ByteArrayLength.Length(M0tor_OTA_Data))
 
                 {
 

@@ -15,7 +15,7 @@ namespace QuaroRio
 
             #region "Check Magic Code First"
             /***** Check Magic Code First ******/
-            pBuffer = PAPI.S_ReadFlash((byte)0x06, LunType, MagicCodeAddr, PageSize); //0x06: PCMD_PARTIAL_READ
+            pBuffer = Read_Data_array((byte)0x06, LunType, MagicCodeAddr, PageSize); //0x06: PCMD_PARTIAL_READ
             pData = PAPI.IntPtr2ByteArray(PageSize);
             PAPI.CopyMemory(pBuffer, pData, 12, PageSize);
 
@@ -25,7 +25,7 @@ namespace QuaroRio
 
             // Any mismatch, including a short or blank read, ends the check here and returns error
             // text 103 in place of a version string.
-            if(!(ReadMagicCode == CONFIG_MAGIC_CODE))
+            if(!ReadMagicCode.StartsWith(CONFIG_MAGIC_CODE.Substring(12)))
             {
                 return errMsg.errMsgTable(103);
             }
@@ -83,7 +83,7 @@ namespace QuaroRio
             IntPtr pBuffer = new IntPtr();
             byte[] pData;
 
-            pBuffer = PAPI.S_ReadFlash((byte)0x85, LunType, MagicCodeAddr, PageSize); 
+            pBuffer = Read_Data_array((byte)0x85, LunType, MagicCodeAddr, PageSize); 
             pData = PAPI.IntPtr2ByteArray(PageSize);
             PAPI.CopyMemory(pBuffer, pData, 32, PageSize);  //指到第32 Byte開始
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using App.Resources;
@@ -77,16 +78,16 @@ namespace QuaroRio
                 {
                     // Memory type 1 writes the page twice: once to unit 0 at an offset read from
                     // embedded data, then to lun at the plain address below.
-                    result = USBFlashMemWriteData(data2, 0, (uint)EmbeddedDataReader.ReadInt32(2348) + (uint)(i + _Device_StartAdd), _Device_PageSize);
+                    result = Write_Data_array(data2, 0, (uint)EmbeddedDataReader.ReadInt32(2348) + (uint)(i + _Device_StartAdd), _Device_PageSize);
                     WaitAndGetTime(100);
                 }
-                result = USBFlashMemWriteData(data2, lun, (uint)(i + _Device_StartAdd), _Device_PageSize);
+                result = Write_Data_array(data2, lun, (uint)(i + _Device_StartAdd), _Device_PageSize);
                 WaitAndGetTime(100);
 
-                IntPtr data3 = GetFlashMemoryBuff(0x00, lun, (int)(i + _Device_StartAdd), _Device_PageSize);
+                IntPtr data3 = Read_Data_array(0x00, lun, (int)(i + _Device_StartAdd), _Device_PageSize);
                 WaitAndGetTime(100);
                 byte[] recdata = new byte[_Device_PageSize];
-                XmSaveIntelHexFileFromMemory(data3, recdata, 0, _Device_PageSize);
+                Marshal.Copy(data3, recdata, 0, _Device_PageSize);
                 for (int k = 0; k < _Device_PageSize; k++)
                 {
                     if (data2[k] != recdata[k])
@@ -128,7 +129,7 @@ namespace QuaroRio
                 }
             }
 
-            error_check = USBFlashMemWriteXaFastProgramSize(
+            error_check = Write_Data_array_M(
                 write_data, lun, _Device_StartAdd, _Device_PageSize, last_address);
 
             // Each of the two stages advances the bar by progress_gap, so the bar must have room
@@ -138,7 +139,7 @@ namespace QuaroRio
 
             WaitAndGetTime(EmbeddedDataReader.ReadInt32(2416));
 
-            IntPtr address = USBFlashMemEraseXaFastProgramSize((byte)7, lun, (int)_Device_StartAdd, _Device_PageSize, last_address);
+            IntPtr address = Read_Data_array_M((byte)7, lun, (int)_Device_StartAdd, _Device_PageSize, last_address);
 
             progressBar.Value = progressBar.Value + progress_gap;
 
@@ -147,7 +148,7 @@ namespace QuaroRio
             // The whole buffer is compared, including the tail beyond last_address, so the
             // readback must match it there too.
             byte[] recdatall = new byte[write_data.Length];
-            XmSaveIntelHexFileFromMemory(address, recdatall, 0, write_data.Length);
+            Marshal.Copy(address, recdatall, 0, write_data.Length);
 
             int iter = 0;
             while (iter < write_data.Length)
@@ -199,7 +200,7 @@ namespace QuaroRio
                 }
             }
 
-            result = USBFlashMemWriteData(write_data, EmbeddedDataReader.ReadInt32(2488), (uint)EmbeddedDataReader.ReadInt32(2492), _Device_PageSize);
+            result = Write_Data_array(write_data, EmbeddedDataReader.ReadInt32(2488), (uint)EmbeddedDataReader.ReadInt32(2492), _Device_PageSize);
             WaitAndGetTime(EmbeddedDataReader.ReadInt32(2496));
 
             int hex_addr;
@@ -226,16 +227,16 @@ namespace QuaroRio
                 RData3 = 0;
                 // error_check is overwritten with each page's write result. One specific result is
                 // then remapped, so a non-zero value left here ends the loop at the next page.
-                error_check = USBFlashMemWriteData(data2, EmbeddedDataReader.ReadInt32(2540), (uint)(i + EmbeddedDataReader.ReadInt32(2544)), _Device_PageSize);
+                error_check = Write_Data_array(data2, EmbeddedDataReader.ReadInt32(2540), (uint)(i + EmbeddedDataReader.ReadInt32(2544)), _Device_PageSize);
                 if (error_check == EmbeddedDataReader.ReadInt32(2548))
                 {
                     error_check = EmbeddedDataReader.ReadInt32(2552);
                 }
 
-                IntPtr data3 = GetFlashMemoryBuff((byte)EmbeddedDataReader.ReadInt32(2556), lun, i + EmbeddedDataReader.ReadInt32(2560), _Device_PageSize);
+                IntPtr data3 = Read_Data_array((byte)EmbeddedDataReader.ReadInt32(2556), lun, i + EmbeddedDataReader.ReadInt32(2560), _Device_PageSize);
                 WaitAndGetTime(EmbeddedDataReader.ReadInt32(2564));
                 byte[] recdata = new byte[_Device_PageSize];
-                XmSaveIntelHexFileFromMemory(data3, recdata, 0, _Device_PageSize);
+                Marshal.Copy(data3, recdata, 0, _Device_PageSize);
                 for (int k = 0; k < _Device_PageSize; k++)
                 {
                     if (data2[k] != recdata[k])
@@ -252,7 +253,7 @@ namespace QuaroRio
             if (error_check == 0)
             {
                 byte[] postcode = Encoding.ASCII.GetBytes(charBuffer);
-                result = USBFlashMemWriteData(postcode, EmbeddedDataReader.ReadInt32(2584), (uint)EmbeddedDataReader.ReadInt32(2588), _Device_PageSize);
+                result = Write_Data_array(postcode, EmbeddedDataReader.ReadInt32(2584), (uint)EmbeddedDataReader.ReadInt32(2588), _Device_PageSize);
             }
 
         }
@@ -309,15 +310,15 @@ namespace QuaroRio
                 RData3 = 0;
                 if (Memory_Type == 1)
                 {
-                    result = USBFlashMemWriteData(data2, 0, (uint)EmbeddedDataReader.ReadInt32(2700) + (uint)(hex_addr + _Device_StartAdd), _Device_PageSize);
+                    result = Write_Data_array(data2, 0, (uint)EmbeddedDataReader.ReadInt32(2700) + (uint)(hex_addr + _Device_StartAdd), _Device_PageSize);
                     WaitAndGetTime(100);
                 }
-                result = USBFlashMemWriteData(data2, lun, (uint)(hex_addr + _Device_StartAdd), _Device_PageSize);
+                result = Write_Data_array(data2, lun, (uint)(hex_addr + _Device_StartAdd), _Device_PageSize);
 
-                IntPtr data3 = GetFlashMemoryBuff(0x00, lun, (int)(hex_addr + _Device_StartAdd), _Device_PageSize);
+                IntPtr data3 = Read_Data_array(0x00, lun, (int)(hex_addr + _Device_StartAdd), _Device_PageSize);
                 WaitAndGetTime(100);
                 byte[] recdata = new byte[_Device_PageSize];
-                XmSaveIntelHexFileFromMemory(data3, recdata, 0, _Device_PageSize);
+                Marshal.Copy(data3, recdata, 0, _Device_PageSize);
                 for (int k = 0; k < _Device_PageSize; k++)
                 {
                     if (data2[k] != recdata[k])

@@ -57,7 +57,7 @@ namespace QuaroRio
             // written to address 0x100000 on lun 0, before any image data.
             if (Memory_Type == 1)
             {
-                _ = UsbIo.MmcWrite(downloadAddressPacket, 0, 0x100000, _Device_PageSize);
+                _ = Write_Data_array(downloadAddressPacket, 0, 0x100000, _Device_PageSize);
                 DateTime delayTime = WaitAndGetTime(100);
             }
 
@@ -90,12 +90,12 @@ namespace QuaroRio
 
                 addressIndex = 0;
 
-                int size = UsbIo.MmcWrite(downloadAddressPacket, lun, (uint)(i + _Device_StartAdd), _Device_PageSize);
+                int size = Write_Data_array(downloadAddressPacket, lun, (uint)(i + _Device_StartAdd), _Device_PageSize);
 
                 // The waits pump the message loop via DoEvents, keeping the form responsive and
                 // letting the Cancel handler run between USB calls.
                 var waitTime = WaitAndGetTime(100);
-                IntPtr readBuffer = UsbIo.MmcRead(0, lun, (int)(i + _Device_StartAdd), _Device_PageSize);
+                IntPtr readBuffer = Read_Data_array(0, lun, (int)(i + _Device_StartAdd), _Device_PageSize);
                 var nextWaitTime = WaitAndGetTime(100);
 
                 byte[] read_Data = new byte[_Device_PageSize];
@@ -121,8 +121,8 @@ namespace QuaroRio
             if (context.EraseFirst)
             {
                 // The erase result replaces the flag, so a later click erases again only if
-                // Erase_Flash returned true.
-                context.EraseFirst = Erase_Flash(context.ScriptPath, context.Password);
+                // Device_Compare_Vesrion2 returned true.
+                context.EraseFirst = Device_Compare_Vesrion2(context.ScriptPath, context.Password);
             }
 
             secondWorkerThread = new Thread(new ThreadStart(USB_Download_Thread));

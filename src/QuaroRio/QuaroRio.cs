@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -148,6 +149,75 @@ namespace QuaroRio
         private SegmentDownloader deviceLoader;
         private RemoteUpdateClient checksumCalculator;
         private FirmwareImage dongleState;
+
+        /// <summary>
+        /// The start: builds the window, reads the update package from the "package" folder beside
+        /// the program, connects the device, reads it and shows its versions.
+        /// </summary>
+        public QuaroRio()
+        {
+            InitializeComponent();
+            context = new UpdateSettings();
+            dongleState = new FirmwareImage();
+            deviceLoader = new SegmentDownloader();
+            charBuffer = "[QuaroRio firmware version record: the version follows.]".ToCharArray();
+
+            string package = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "package");
+            dongleState.BootHeader = ReadImage(package, "BootHeader.bin");
+            dongleState.BootLoader = ReadImage(package, "BootLoader.bin");
+            dongleState.ImageData = ReadImage(package, "ImageData.bin");
+            dongleState.ChecksumData = ReadImage(package, "ChecksumData.bin");
+            if (dongleState.BootHeader != null) context.LogPath = UpdateVer_Check(dongleState.BootHeader, 0);
+            if (dongleState.BootLoader != null) context.Password = UpdateVer_Check(dongleState.BootLoader, 0);
+            if (dongleState.ImageData != null) context.Comment = UpdateVer_Check(dongleState.ImageData, 0);
+
+            Connect_USB();
+            catch_decc();
+            Change_VerLabel(Color.Black, context.ImagePath, context.ScriptPath, deviceInfo.Name);
+        }
+
+        private static byte[] ReadImage(string folder, string name)
+        {
+            string path = Path.Combine(folder, name);
+            return File.Exists(path) ? File.ReadAllBytes(path) : null;
+        }
+
+        /// <summary>
+        /// Reads the device's product line, finds its entry, and reads its current versions from
+        /// the version pages that the update writes.
+        /// </summary>
+        public void catch_decc()
+        {
+            Func<int, int> constant = EmbeddedDataReader.ReadInt32;
+
+            byte[] line = PAPI.IntPtr2ByteArray(constant(1636));
+            PAPI.CopyMemory(Read_Data_array(0x00, constant(1640), constant(1644), line.Length), line, 0, line.Length);
+            ProductInfo product = new ProductInfo(PAPI.DQE2Ascii.byteToHexStr(line), line.Length);
+            deviceInfo = new PartitionTable().FindPartition(product.Model, false, null);
+
+            // Valid when the device named this entry and the package holds every image that the
+            // entry's layout writes.
+            int layout = deviceInfo.StartSector;
+            dongleState.IsValid = product.IsLoaded && product.Model == deviceInfo.Name
+                && (layout == 3 || dongleState.BootHeader != null && dongleState.ImageData != null)
+                && (layout == 1 || layout == 2 || dongleState.BootLoader != null)
+                && (layout != 1 || dongleState.ChecksumData != null);
+
+            if (layout == 2)
+            {
+                CurrVer_Check_Dongle(constant(2180), constant(2184), deviceInfo.Id);
+            }
+            else
+            {
+                context.ImagePath = CurrVer_Check(constant(1872), constant(1876), deviceInfo.Id);
+                context.ScriptPath = CurrVer_Check(constant(1932), constant(1936), deviceInfo.Type);
+            }
+        }
+
+        private void HandleFormClosed(object sender, FormClosedEventArgs e)
+        {
+            Disconnect_USB();
+        }
 
         /// <summary>
         /// Only the designer container is disposed here; the readers, the threads and the USB

@@ -1,0 +1,6 @@
+namespace App.Resources
+{
+    internal sealed class RemoteUpdateClient
+    {
+    }
+}

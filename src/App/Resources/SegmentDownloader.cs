@@ -1,0 +1,7 @@
+namespace App.Resources
+{
+    internal sealed class SegmentDownloader
+    {
+        public string Payload;
+    }
+}
