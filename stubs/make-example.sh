@@ -17,7 +17,7 @@ image() { # image NAME SIZE VERSION: 0xFF bytes holding the marker, the version 
     printf '%s%s\0' "$marker" "$3" | dd of="$package/$1" bs=1 seek=16 conv=notrunc status=none
 }
 
-rm -f "$flash" && truncate -s "$size" "$flash" && mkdir -p "$package"
+mkdir -p "$(dirname "$flash")" && rm -f "$flash" && truncate -s "$size" "$flash" && mkdir -p "$package"
 [ -z "$model" ] || printf 'QuaroRio,%s,Quaro,0001,STM32,1.0' "$model" | dd of="$flash" conv=notrunc status=none
 if [ "$model" = "#117" ]; then
     page 0x100 'QuaroRio dongle GPS firmware ver=4.1.1=251101'

@@ -1,0 +1,178 @@
+using System.Drawing;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using App.Resources;
+using Xunit;
+
+namespace QuaroRio.Tests
+{
+    public class UpdateTests
+    {
+        [Theory]
+        [InlineData("#72", "BootHeader ImageData BootLoader", TestDevice.Main, TestDevice.Second)]
+        [InlineData("#92", "BootHeader ImageData ChecksumData", TestDevice.Main, TestDevice.OldSecond)]
+        [InlineData("#117", "BootHeader ImageData", "4.1.2", "")]
+        [InlineData("#142", "BootLoader", TestDevice.OldMain, TestDevice.Second)]
+        public void DownloadWritesTheLayoutsImagesAndShowsTheNewVersions(string model, string images, string main, string second)
+        {
+            TestDevice.Make(model);
+            using (QuaroRio form = TestDevice.Start())
+            {
+                for (int run = 0; run < 2; run++)
+                {
+                    TestDevice.Download(form);
+                    Assert.Equal("Update successful", TestDevice.Text(form, "percentLabel"));
+                    Assert.Equal(main, TestDevice.Text(form, "deviceLabel"));
+                    Assert.Equal(second, TestDevice.Text(form, "messageLabel"));
+                    foreach (string image in images.Split(' '))
+                    {
+                        byte[] expected = TestDevice.Image(image);
+                        Assert.Equal(expected, TestDevice.Flash(TestDevice.Address(image), expected.Length));
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void DownloadOntoAFlashTooSmallForTheImageFails()
+        {
+            TestDevice.Make("#92", 0x4800);
+            using (QuaroRio form = TestDevice.Start())
+            {
+                TestDevice.Download(form);
+                Assert.Equal("Software update failed", TestDevice.Text(form, "percentLabel"));
+                Assert.Equal(Color.Red, TestDevice.Get<Label>(form, "percentLabel").ForeColor);
+                Assert.True(TestDevice.Get<Button>(form, "downloadButton").Enabled);
+            }
+        }
+
+        [Theory]
+        [InlineData(null)]
+        [InlineData("#999")]
+        public void DownloadOnAnAbsentOrUnknownProductEndsInvalidAndCancelGivesTheButtonBack(string model)
+        {
+            TestDevice.Make(model);
+            byte[] before = TestDevice.Flash(0, 0x10000);
+            using (QuaroRio form = TestDevice.Start())
+            {
+                TestDevice.Download(form);
+                Assert.Equal("#1484", TestDevice.Text(form, "percentLabel"));
+                Assert.Equal(Color.Red, TestDevice.Get<Label>(form, "percentLabel").ForeColor);
+                Assert.False(TestDevice.Get<Button>(form, "downloadButton").Enabled);
+                Assert.Equal(before, TestDevice.Flash(0, 0x10000));
+
+                TestDevice.Click(form, "OnCancelClicked");
+                Assert.True(TestDevice.Get<Button>(form, "downloadButton").Enabled);
+                Assert.False(TestDevice.Get<Button>(form, "cancelButton").Enabled);
+            }
+        }
+
+        [Fact]
+        public void CancelAfterAnUpdateResetsTheLabelsAndButtons()
+        {
+            TestDevice.Make("#142");
+            using (QuaroRio form = TestDevice.Start())
+            {
+                TestDevice.Download(form);
+                TestDevice.Get<Button>(form, "cancelButton").Enabled = true;
+                TestDevice.Click(form, "OnCancelClicked");
+                Assert.Equal("", TestDevice.Text(form, "deviceLabel"));
+                Assert.Equal("", TestDevice.Text(form, "messageLabel"));
+                Assert.Equal("Updater - #142", form.Text);
+                Assert.True(TestDevice.Get<Button>(form, "downloadButton").Enabled);
+                Assert.False(TestDevice.Get<Button>(form, "cancelButton").Enabled);
+            }
+        }
+
+        [Fact]
+        public void DeviceSetUpdateDecidesWhatEachLayoutWrites()
+        {
+            TestDevice.Make("#72");
+            using (QuaroRio form = TestDevice.Start())
+            {
+                UpdateSettings context = TestDevice.Get<UpdateSettings>(form, "context");
+                PartitionTable table = new PartitionTable();
+
+                // 0: the second part is compared only when the entry asks for the erase step.
+                TestDevice.Set(form, "deviceInfo", table.FindPartition("#72", false, null));
+                context.ScriptPath = TestDevice.Second;
+                context.LogPath = "261214 build 7";
+                form.Device_Set_Update();
+                Assert.False(context.EraseFirst);
+                Assert.Equal(TestDevice.Main, context.LogPath);
+                Assert.Equal(TestDevice.Page(TestDevice.Marker + "#1282" + TestDevice.Main), context.KeyData);
+                Assert.Equal(TestDevice.Page(TestDevice.Marker + "#1282" + TestDevice.Second), context.IvData);
+
+                // 1: the main part is written when its version differs.
+                TestDevice.Set(form, "deviceInfo", table.FindPartition("#92", false, null));
+                context.ImagePath = TestDevice.OldMain;
+                form.Device_Set_Update();
+                Assert.True(context.VerifyAfterWrite);
+                context.ImagePath = TestDevice.Main;
+                form.Device_Set_Update();
+                Assert.False(context.VerifyAfterWrite);
+
+                // 2: only the dongle's page, the firmware and database versions in one.
+                TestDevice.Set(form, "deviceInfo", table.FindPartition("#117", false, null));
+                context.IvData = null;
+                context.LogPath = TestDevice.DongleFirmware;
+                context.Comment = TestDevice.DongleDatabase;
+                form.Device_Set_Update();
+                Assert.Equal(TestDevice.Page(TestDevice.DongleFirmware + TestDevice.DongleDatabase), context.KeyData);
+                Assert.Null(context.IvData);
+                Assert.Equal(TestDevice.DongleFirmware, context.LogPath);
+
+                // 3: the second part is compared whatever the entry says.
+                TestDevice.Set(form, "deviceInfo", table.FindPartition("#142", false, null));
+                context.ScriptPath = TestDevice.OldSecond;
+                form.Device_Set_Update();
+                Assert.True(context.EraseFirst);
+            }
+        }
+
+        [Fact]
+        public void DownloadProcessesPadTheLastPageAndVerifyEachPage()
+        {
+            TestDevice.Make("#72", 0x2000);
+            using (QuaroRio form = TestDevice.Start())
+            {
+                byte[] image = Enumerable.Range(0, 300).Select(i => (byte)i).ToArray();
+                byte[] padded = image.Concat(Enumerable.Repeat((byte)0xFF, 212)).ToArray();
+
+                form.Download_Process(image, 0x1000, 256, 0, 0, 0, image.Length);
+                Assert.Equal(0, form.error_check);
+                Assert.Equal(padded, TestDevice.Flash(0x1000, 512));
+
+                form.Download_Process_Fast(image, 0x1400, 256, 0, 0, 0, image.Length, 0);
+                Assert.Equal(0, form.error_check);
+                Assert.Equal(padded, TestDevice.Flash(0x1400, 512));
+
+                // The second page lies past the end of the flash: its write fails and its verify too.
+                form.Download_Process(image, 0x1F00, 256, 0, 0, 0, image.Length);
+                Assert.True(form.error_check > 0);
+                form.error_check = 0;
+                form.Download_Process_Fast(image, 0x1F00, 256, 0, 0, 0, image.Length, 0);
+                Assert.True(form.error_check > 0);
+            }
+        }
+
+        [Fact]
+        public void TheVersionPageIsReadBackAsItsVersion()
+        {
+            TestDevice.Make("#72");
+            using (QuaroRio form = TestDevice.Start())
+            {
+                byte[] page = form.Device_Create_NewMagicCode("", TestDevice.Main, 256);
+                Assert.Equal(TestDevice.Page(TestDevice.Marker + "#1282" + TestDevice.Main), page);
+
+                Assert.Equal(0, QuaroRio.Write_Data_array(page, 0, 0x100, 256));
+                Assert.Equal(TestDevice.Main, form.CurrVer_Check(0, 0x100, 256));
+
+                byte[] unmarked = TestDevice.Page("[Another record]#1282" + TestDevice.Main);
+                Assert.Equal(0, QuaroRio.Write_Data_array(unmarked, 0, 0x100, 256));
+                Assert.Equal("Not Found", form.CurrVer_Check(0, 0x100, 256));
+            }
+        }
+    }
+}
