@@ -23,8 +23,9 @@ namespace QuaroRio
 
             String CONFIG_MAGIC_CODE = new String(charBuffer);
 
-            // Any mismatch, including a short or blank read, ends the check here and returns error
-            // text 103 in place of a version string.
+            // The page is copied from byte 12 on, so its text must go on with the marker from the
+            // marker's byte 12. Any mismatch, including a short or blank read, ends the check here
+            // and returns error text 103 in place of a version string.
             if(!ReadMagicCode.StartsWith(CONFIG_MAGIC_CODE.Substring(12)))
             {
                 return errMsg.errMsgTable(103);
