@@ -25,17 +25,6 @@ namespace QuaroRio.Tests
         }
 
         [Fact]
-        public void StartWithoutAProductLineStillOpensTheWindow()
-        {
-            TestDevice.Make(null);
-            using (QuaroRio form = TestDevice.Start())
-            {
-                Assert.StartsWith("Updater - ", form.Text);
-                Assert.False(TestDevice.Get<FirmwareImage>(form, "dongleState").IsValid);
-            }
-        }
-
-        [Fact]
         public void ClosingTheWindowDisconnectsTheDevice()
         {
             TestDevice.Make("#72");

@@ -141,8 +141,7 @@ namespace QuaroRio.Tests
         /// </summary>
         public static byte[] Page(string text)
         {
-            byte[] page = Encoding.ASCII.GetBytes(text.PadRight(256, '='));
-            return page;
+            return Encoding.ASCII.GetBytes(text.PadRight(256, '='));
         }
 
         private static void WriteImage(string name, int size, string version)
