@@ -125,7 +125,8 @@ namespace QuaroRio
                 context.EraseFirst = Device_Compare_Vesrion2(context.ScriptPath, context.Password);
             }
 
-            secondWorkerThread = new Thread(new ThreadStart(USB_Download_Thread));
+            // The download runs on the window's thread; its waits pump the message loop meanwhile.
+            secondWorkerThread = new Thread(() => Invoke(new ThreadStart(USB_Download_Thread)));
             this.Change_ButtonState(false, true);
             this.Change_ProgressBar_Text(Color.Black, "", true);
             // Cleared before the worker starts so a previous failure does not abort this run.

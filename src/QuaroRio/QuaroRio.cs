@@ -125,8 +125,8 @@ namespace QuaroRio
         private BinaryReader fileReader;
 
         /// <summary>
-        /// The transfer runs on worker threads, so any change to the progress bar or labels has to
-        /// be marshalled back to the UI thread.
+        /// The worker thread hands the transfer to the UI thread with Invoke, since any change to
+        /// the progress bar or labels has to be made there.
         /// </summary>
         Thread workerThread;
         Thread secondWorkerThread;

@@ -113,12 +113,17 @@ namespace QuaroRio.Tests
         }
 
         /// <summary>
-        /// Clicks Download and waits for the update to end.
+        /// Clicks Download and pumps the window's messages until the update, run there, ends.
         /// </summary>
         public static void Download(QuaroRio form)
         {
+            _ = form.Handle;
             Click(form, "OnDownloadClicked");
-            Get<Thread>(form, "secondWorkerThread").Join();
+            Thread download = Get<Thread>(form, "secondWorkerThread");
+            while (download.IsAlive)
+            {
+                Application.DoEvents();
+            }
         }
 
         public static T Get<T>(QuaroRio form, string field)

@@ -19,9 +19,12 @@ namespace QuaroRio.Tests
             TestDevice.Make(model);
             using (QuaroRio form = TestDevice.Start())
             {
+                bool offTheWindowsThread = false;
+                TestDevice.Get<Label>(form, "percentLabel").TextChanged += (sender, e) => offTheWindowsThread |= form.InvokeRequired;
                 for (int run = 0; run < 2; run++)
                 {
                     TestDevice.Download(form);
+                    Assert.False(offTheWindowsThread);
                     Assert.Equal("Update successful", TestDevice.Text(form, "percentLabel"));
                     Assert.Equal(main, TestDevice.Text(form, "deviceLabel"));
                     Assert.Equal(second, TestDevice.Text(form, "messageLabel"));
@@ -69,19 +72,25 @@ namespace QuaroRio.Tests
         }
 
         [Fact]
-        public void CancelAfterAnUpdateResetsTheLabelsAndButtons()
+        public void CancelDuringADownloadResetsTheLabelsAndButtons()
         {
             TestDevice.Make("#142");
             using (QuaroRio form = TestDevice.Start())
+            using (Timer cancel = new Timer { Interval = 100 })
             {
+                object[] seen = null;
+                cancel.Tick += (sender, e) =>
+                {
+                    // A click on Cancel, taken by the message loop that the download's waits pump.
+                    cancel.Stop();
+                    bool downloading = TestDevice.Get<Button>(form, "cancelButton").Enabled;
+                    TestDevice.Click(form, "OnCancelClicked");
+                    seen = new object[] { downloading, TestDevice.Text(form, "deviceLabel"), TestDevice.Text(form, "messageLabel"), form.Text,
+                        TestDevice.Get<Button>(form, "downloadButton").Enabled, TestDevice.Get<Button>(form, "cancelButton").Enabled };
+                };
+                cancel.Start();
                 TestDevice.Download(form);
-                TestDevice.Get<Button>(form, "cancelButton").Enabled = true;
-                TestDevice.Click(form, "OnCancelClicked");
-                Assert.Equal("", TestDevice.Text(form, "deviceLabel"));
-                Assert.Equal("", TestDevice.Text(form, "messageLabel"));
-                Assert.Equal("Updater - #142", form.Text);
-                Assert.True(TestDevice.Get<Button>(form, "downloadButton").Enabled);
-                Assert.False(TestDevice.Get<Button>(form, "cancelButton").Enabled);
+                Assert.Equal(new object[] { true, "", "", "Updater - #142", true, false }, seen);
             }
         }
 
