@@ -126,7 +126,8 @@ namespace QuaroRio
             }
 
             // The download runs on the window's thread; its waits pump the message loop meanwhile.
-            secondWorkerThread = new Thread(() => Invoke(new ThreadStart(USB_Download_Thread)));
+            // A window closed during it loses its quit message there, so the thread then ends the program.
+            secondWorkerThread = new Thread(() => { Invoke(new ThreadStart(USB_Download_Thread)); if (IsDisposed) Application.Exit(); });
             this.Change_ButtonState(false, true);
             this.Change_ProgressBar_Text(Color.Black, "", true);
             // Cleared before the worker starts so a previous failure does not abort this run.

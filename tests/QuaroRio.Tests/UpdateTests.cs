@@ -95,6 +95,33 @@ namespace QuaroRio.Tests
         }
 
         [Fact]
+        public void ClosingTheWindowDuringADownloadEndsTheProgram()
+        {
+            TestDevice.Make("#92");
+            QuaroRio form = TestDevice.Start();
+            bool closedDuringTheDownload = false, endedByTheWatchdog = false;
+            using (Timer close = new Timer { Interval = 100 })
+            // Past 10 s the test ends Application.Run itself and fails.
+            using (new System.Threading.Timer(_ => { endedByTheWatchdog = true; Application.Exit(); }, null, 10000, -1))
+            {
+                form.Shown += (sender, e) => TestDevice.Click(form, "OnDownloadClicked");
+                close.Tick += (sender, e) =>
+                {
+                    // A close from the window manager, taken by the message loop that the download's waits pump.
+                    close.Stop();
+                    closedDuringTheDownload = TestDevice.Get<Button>(form, "cancelButton").Enabled;
+                    form.Close();
+                };
+                close.Start();
+                // Application.Run, as Startup.Main runs the window.
+                InstanceHolder034.Invoke(form);
+            }
+            TestDevice.Get<System.Threading.Thread>(form, "secondWorkerThread").Join();
+            Assert.True(closedDuringTheDownload);
+            Assert.False(endedByTheWatchdog);
+        }
+
+        [Fact]
         public void DeviceSetUpdateDecidesWhatEachLayoutWrites()
         {
             TestDevice.Make("#72");
