@@ -440,12 +440,12 @@ namespace QuaroRio
 
             int m0tor_detect_ii = EmbeddedDataReader.ReadInt32(1500);
 
-            for (int i = EmbeddedDataReader.ReadInt32(1504); i < ByteArrayLength.Length(M0tor_OTA_Data); i += EmbeddedDataReader.ReadInt32(1556))
+            for (int i = EmbeddedDataReader.ReadInt32(1504); i <= ByteArrayLength.Length(M0tor_OTA_Data) - CharArrayLength.Length(charBuffer); i += EmbeddedDataReader.ReadInt32(1556))
 
             {
 
                 // A quick match on four bytes comes first; only then is the full charBuffer
-                // compared byte by byte.
+                // compared byte by byte. Only positions where the whole marker fits are searched.
                 if (M0tor_OTA_Data[i] == M0tor_OTA_MagicChar[EmbeddedDataReader.ReadInt32(1508)] && M0tor_OTA_Data[i + EmbeddedDataReader.ReadInt32(1512)] == M0tor_OTA_MagicChar[EmbeddedDataReader.ReadInt32(1516)] && M0tor_OTA_Data[i + EmbeddedDataReader.ReadInt32(1520)] == M0tor_OTA_MagicChar[EmbeddedDataReader.ReadInt32(1524)] && M0tor_OTA_Data[i + EmbeddedDataReader.ReadInt32(1528)] == M0tor_OTA_MagicChar[EmbeddedDataReader.ReadInt32(1532)])
 
                 {

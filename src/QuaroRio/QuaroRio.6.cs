@@ -56,14 +56,14 @@ namespace QuaroRio
                 {
                     if (Continue_Prog == true)
                     {
-                        // The divisor is the page count minus one, so the image must span at least
-                        // two pages or the division is by zero. When continuing, the value is
-                        // shifted by 256/5, which is 51 in integer math.
-                        UpdateProgressLabel((Progress_Count++ * Percent_Prog) / ((last_address / _Device_PageSize) - 1) + (256 / 5));
+                        // The divisor is the page count minus one, and at least one for a single
+                        // page. When continuing, the value is shifted by 256/5, which is 51 in
+                        // integer math.
+                        UpdateProgressLabel((Progress_Count++ * Percent_Prog) / Math.Max(1, (last_address / _Device_PageSize) - 1) + (256 / 5));
                     }
                     else
                     {
-                        UpdateProgressLabel((Progress_Count++ * Percent_Prog) / ((last_address / _Device_PageSize) - 1));
+                        UpdateProgressLabel((Progress_Count++ * Percent_Prog) / Math.Max(1, (last_address / _Device_PageSize) - 1));
                     }
                 }
 
@@ -145,13 +145,12 @@ namespace QuaroRio
 
             percentLabel.Text = (progressBar.Value.ToString() + "%");
 
-            // The whole buffer is compared, including the tail beyond last_address, so the
-            // readback must match it there too.
-            byte[] recdatall = new byte[write_data.Length];
-            Marshal.Copy(address, recdatall, 0, write_data.Length);
+            // The last_address bytes written are read back and compared.
+            byte[] recdatall = new byte[last_address];
+            Marshal.Copy(address, recdatall, 0, last_address);
 
             int iter = 0;
-            while (iter < write_data.Length)
+            while (iter < last_address)
             {
                 if (recdatall[iter] != write_data[iter])
                 {
@@ -211,11 +210,11 @@ namespace QuaroRio
                 {
                     if (Continue_Prog == true)
                     {
-                        UpdateProgressLabel((Progress_Count++ * Percent_Prog) / ((last_address / _Device_PageSize) - 1) + (256 / 5));
+                        UpdateProgressLabel((Progress_Count++ * Percent_Prog) / Math.Max(1, (last_address / _Device_PageSize) - 1) + (256 / 5));
                     }
                     else
                     {
-                        UpdateProgressLabel((Progress_Count++ * Percent_Prog) / ((last_address / _Device_PageSize) - 1));
+                        UpdateProgressLabel((Progress_Count++ * Percent_Prog) / Math.Max(1, (last_address / _Device_PageSize) - 1));
                     }
                 }
 

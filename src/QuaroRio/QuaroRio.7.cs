@@ -71,11 +71,10 @@ namespace QuaroRio
                 {
                     if (Continue_Prog)
                     {
-                        // When resuming (Continue_Prog), the divisor is one page fewer and one is
-                        // added, so the label reaches Percent_Prog-scaled values slightly sooner;
-                        // a single-page image makes this divisor zero and throws
-                        // DivideByZeroException.
-                        UpdateProgressLabel(Progress_Count++ * Percent_Prog / (binaryLength / _Device_PageSize - 1) + 1);
+                        // When resuming (Continue_Prog), the divisor is one page fewer (at least
+                        // one) and one is added, so the label reaches Percent_Prog-scaled values
+                        // slightly sooner.
+                        UpdateProgressLabel(Progress_Count++ * Percent_Prog / Math.Max(1, binaryLength / _Device_PageSize - 1) + 1);
                     }
                     else
                     {
@@ -137,7 +136,8 @@ namespace QuaroRio
 
         private void OnCancelClicked(object sender, EventArgs e)
         {
-            this.error_check = 0;
+            // A running download stops at its next page, and ends as a failed update.
+            this.error_check = 1;
 
             this.Change_VerLabel(Color.Black, "", "", string.Format(deviceInfo.Name, 0, 0));
             this.Change_ButtonState(true, false);

@@ -72,6 +72,10 @@ namespace QuaroRio.Tests
                 Assert.Equal("261214", form.UpdateVer_Check(TestDevice.MakeImage(73, 10, "261214"), 0));
                 // Without the marker the text at the start of the image is read: none in an empty image.
                 Assert.Equal("", form.UpdateVer_Check(new byte[1024], 0));
+                // Nor in one that ends with the start of the marker.
+                byte[] cut = new byte[1024];
+                System.Text.Encoding.ASCII.GetBytes(TestDevice.Marker.Substring(0, 20)).CopyTo(cut, 1004);
+                Assert.Equal("", form.UpdateVer_Check(cut, 0));
             }
         }
 

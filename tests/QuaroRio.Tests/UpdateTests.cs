@@ -74,7 +74,7 @@ namespace QuaroRio.Tests
         [Fact]
         public void CancelDuringADownloadResetsTheLabelsAndButtons()
         {
-            TestDevice.Make("#142");
+            TestDevice.Make("#92");
             using (QuaroRio form = TestDevice.Start())
             using (Timer cancel = new Timer { Interval = 100 })
             {
@@ -90,7 +90,9 @@ namespace QuaroRio.Tests
                 };
                 cancel.Start();
                 TestDevice.Download(form);
-                Assert.Equal(new object[] { true, "", "", "Updater - #142", true, false }, seen);
+                Assert.Equal(new object[] { true, "", "", "Updater - #92", true, false }, seen);
+                // The download stopped: the image's last page is not written.
+                Assert.Equal(new byte[256], TestDevice.Flash(TestDevice.Address("ImageData") + 4096 - 256, 256));
             }
         }
 
@@ -190,6 +192,14 @@ namespace QuaroRio.Tests
                 form.error_check = 0;
                 form.Download_Process_Fast(image, 0x1F00, 256, 0, 0, 0, image.Length, 0);
                 Assert.True(form.error_check > 0);
+
+                // A range of one page, also when continuing.
+                form.error_check = 0;
+                form.Download_Process(image, 0x1800, 256, 0, 0, 0, 100);
+                form.Continue_Prog = true;
+                form.Download_Process_Dongle(image, 0x1900, 256, 0, 0, 0, 100);
+                Assert.Equal(0, form.error_check);
+                Assert.Equal(image.Take(100).Concat(Enumerable.Repeat((byte)0xFF, 156)).ToArray(), TestDevice.Flash(0x1900, 256));
             }
         }
 
