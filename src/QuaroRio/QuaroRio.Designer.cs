@@ -34,7 +34,7 @@ public partial class QuaroRio : System.Windows.Forms.Form
 		this.mainPanel.SuspendLayout();
 		this.SuspendLayout();
 		// progressBar
-		this.progressBar.BackColor = InstanceHolder085.Invoke();
+		this.progressBar.BackColor = System.Drawing.Color.White;
 		this.progressBar.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt32(380), EmbeddedDataReader.ReadInt32(384));
 		this.progressBar.Name = LocalizedStrings.GetString(167);
 		this.progressBar.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt32(388), EmbeddedDataReader.ReadInt32(392));
@@ -144,7 +144,7 @@ public partial class QuaroRio : System.Windows.Forms.Form
 		// fileInfoLabel
 		this.fileInfoLabel.AutoSize = EmbeddedDataReader.ReadInt32(836) != 0;
 		this.fileInfoLabel.Font = new System.Drawing.Font(LocalizedStrings.GetString(754), EmbeddedDataReader.ReadSingle(840), (System.Drawing.FontStyle)EmbeddedDataReader.ReadInt32(844), (System.Drawing.GraphicsUnit)EmbeddedDataReader.ReadInt32(848), (byte)EmbeddedDataReader.ReadInt32(852));
-		this.fileInfoLabel.ForeColor = InstanceHolder026.Invoke();
+		this.fileInfoLabel.ForeColor = System.Drawing.Color.Navy;
 		this.fileInfoLabel.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt32(856), EmbeddedDataReader.ReadInt32(860));
 		this.fileInfoLabel.Name = LocalizedStrings.GetString(759);
 		this.fileInfoLabel.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt32(864), EmbeddedDataReader.ReadInt32(868));
@@ -153,7 +153,7 @@ public partial class QuaroRio : System.Windows.Forms.Form
 		// countLabel
 		this.countLabel.AutoSize = EmbeddedDataReader.ReadInt32(876) != 0;
 		this.countLabel.Font = new System.Drawing.Font(LocalizedStrings.GetString(754), EmbeddedDataReader.ReadSingle(880), (System.Drawing.FontStyle)EmbeddedDataReader.ReadInt32(884), (System.Drawing.GraphicsUnit)EmbeddedDataReader.ReadInt32(888), (byte)EmbeddedDataReader.ReadInt32(892));
-		this.countLabel.ForeColor = InstanceHolder026.Invoke();
+		this.countLabel.ForeColor = System.Drawing.Color.Navy;
 		this.countLabel.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt32(896), EmbeddedDataReader.ReadInt32(900));
 		this.countLabel.Name = LocalizedStrings.GetString(788);
 		this.countLabel.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt32(904), EmbeddedDataReader.ReadInt32(908));
@@ -162,7 +162,7 @@ public partial class QuaroRio : System.Windows.Forms.Form
 		// titleLabel
 		this.titleLabel.AutoSize = EmbeddedDataReader.ReadInt32(916) != 0;
 		this.titleLabel.Font = new System.Drawing.Font(LocalizedStrings.GetString(192), EmbeddedDataReader.ReadSingle(920), (System.Drawing.FontStyle)EmbeddedDataReader.ReadInt32(924), (System.Drawing.GraphicsUnit)EmbeddedDataReader.ReadInt32(928), (byte)EmbeddedDataReader.ReadInt32(932));
-		this.titleLabel.ForeColor = InstanceHolder026.Invoke();
+		this.titleLabel.ForeColor = System.Drawing.Color.Navy;
 		this.titleLabel.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt32(936), EmbeddedDataReader.ReadInt32(940));
 		this.titleLabel.Name = LocalizedStrings.GetString(815);
 		this.titleLabel.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt32(944), EmbeddedDataReader.ReadInt32(948));

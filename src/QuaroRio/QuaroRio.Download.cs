@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
 using App.Resources;
@@ -18,32 +19,32 @@ namespace QuaroRio
 			// editing an offset changes what is sent to the device.
 			Func<int, int> constant = EmbeddedDataReader.ReadInt32;
 
-			InstanceHolder116.Invoke(this, InstanceHolder135.Invoke(), LocalizedStrings.GetString(1348), constant(1776) != 0);
-			InstanceHolder077.Invoke(this);
+			Change_ProgressBar_Text(Color.Black, LocalizedStrings.GetString(1348), constant(1776) != 0);
+			catch_decc();
 
 			// When dongleState is not valid, nothing is written and control falls through to the
 			// error captions and message at the end.
 			if( dongleState.IsValid )
 			{
-				ElmHolder.Invoke(this);
+				Device_Set_Update();
 
 				switch( deviceInfo.StartSector )
 				{
 					case 0:
-						InstanceHolder054.Invoke(this, InstanceHolder135.Invoke(), context.LogPath, "",
-							InstanceHolder058.Call(deviceInfo.Name, constant(1780), constant(1784)));
+						Change_VerLabel(Color.Black, context.LogPath, "",
+							deviceInfo.Name.Substring(constant(1780), constant(1784)));
 						ResetProgress(constant(1788), constant(1792), constant(1796), constant(1800), constant(1804), constant(1808) != 0);
-						InstanceHolder029.Invoke(this, dongleState.BootHeader, deviceInfo.LoadAddress, deviceInfo.Id,
+						Download_Process_Fast(dongleState.BootHeader, deviceInfo.LoadAddress, deviceInfo.Id,
 							constant(1812), constant(1816), constant(1820), constant(1824), constant(1828));
-						InstanceHolder029.Invoke(this, dongleState.ImageData, deviceInfo.Checksum, deviceInfo.Group,
-							constant(1832), constant(1836), constant(1840), (int)ByteArrayLength.Get(dongleState.ImageData), constant(1844));
-						UintFieldWriter.Invoke(this, dongleState.ImageData, (uint)constant(1848), deviceInfo.Group,
+						Download_Process_Fast(dongleState.ImageData, deviceInfo.Checksum, deviceInfo.Group,
+							constant(1832), constant(1836), constant(1840), dongleState.ImageData.Length, constant(1844));
+						Download_Process_McuDB_Index(dongleState.ImageData, (uint)constant(1848), deviceInfo.Group,
 							constant(1852), constant(1856), constant(1860), constant(1864), constant(1868));
 						// The key data is written only if the steps before it left error_check at
 						// zero, so a failed header or image write skips it.
 						if( error_check == 0 )
 						{
-							InstanceHolder009.Invoke(context.KeyData, constant(1872), (uint)constant(1876), deviceInfo.Id);
+							Write_Data_array(context.KeyData, constant(1872), (uint)constant(1876), deviceInfo.Id);
 						}
 						// The erase pass waits first and resets progress, so its boot loader write
 						// is shown as a separate stage.
@@ -51,18 +52,18 @@ namespace QuaroRio
 						{
 							WaitAndGetTime(constant(1880));
 							ResetProgress(constant(1884), constant(1888), constant(1892), constant(1896), constant(1900), constant(1904) != 0);
-							InstanceHolder054.Invoke(this, InstanceHolder135.Invoke(), context.LogPath, context.Password,
-								InstanceHolder058.Call(deviceInfo.Name, constant(1908), constant(1912)));
-							InstanceHolder028.Invoke(this, dongleState.BootLoader, deviceInfo.ExecuteAddress, deviceInfo.Type,
+							Change_VerLabel(Color.Black, context.LogPath, context.Password,
+								deviceInfo.Name.Substring(constant(1908), constant(1912)));
+							Download_Process(dongleState.BootLoader, deviceInfo.ExecuteAddress, deviceInfo.Type,
 								constant(1916), constant(1920), constant(1924), constant(1928));
 							if( error_check == 0 )
 							{
-								InstanceHolder009.Invoke(context.IvData, constant(1932), (uint)constant(1936), deviceInfo.Type);
+								Write_Data_array(context.IvData, constant(1932), (uint)constant(1936), deviceInfo.Type);
 							}
 						}
 						// Each branch reports error_check exactly once before returning; the final
 						// status therefore reflects the first failure in that branch.
-						KelpHolder.Invoke(this, error_check);
+						End_Process(error_check);
 						return;
 
 					case 1:
@@ -70,73 +71,72 @@ namespace QuaroRio
 						// writes, and only when the context asks for it.
 						if( context.VerifyAfterWrite )
 						{
-							InstanceHolder054.Invoke(this, InstanceHolder135.Invoke(), context.LogPath, "",
-								InstanceHolder058.Call(deviceInfo.Name, constant(1940), constant(1944)));
+							Change_VerLabel(Color.Black, context.LogPath, "",
+								deviceInfo.Name.Substring(constant(1940), constant(1944)));
 							ResetProgress(constant(1948), constant(1952), constant(1956), constant(1960), constant(1964), constant(1968) != 0);
-							InstanceHolder029.Invoke(this, dongleState.BootHeader, deviceInfo.LoadAddress, deviceInfo.Id,
+							Download_Process_Fast(dongleState.BootHeader, deviceInfo.LoadAddress, deviceInfo.Id,
 								constant(1972), constant(1976), constant(1980), constant(1984), constant(1988));
 							if( error_check == 0 )
 							{
 								// The key data write is bracketed by waits, giving the device time
 								// before and after it.
 								WaitAndGetTime(constant(1992));
-								InstanceHolder009.Invoke(context.KeyData, constant(1996), (uint)constant(2000), deviceInfo.Id);
+								Write_Data_array(context.KeyData, constant(1996), (uint)constant(2000), deviceInfo.Id);
 								WaitAndGetTime(constant(2004));
 							}
 						}
 						ResetProgress(constant(2008), constant(2012), constant(2016), constant(2020), constant(2024), constant(2028) != 0);
-						InstanceHolder028.Invoke(this, dongleState.ImageData, deviceInfo.Checksum, deviceInfo.Group,
-							constant(2032), constant(2036), constant(2040), (int)ByteArrayLength.Get(dongleState.ImageData));
+						Download_Process(dongleState.ImageData, deviceInfo.Checksum, deviceInfo.Group,
+							constant(2032), constant(2036), constant(2040), dongleState.ImageData.Length);
 						ResetProgress(constant(2044), constant(2048), constant(2052), constant(2056), constant(2060), constant(2064) != 0);
 						// Checksum data goes after the image; its length comes from the checksum
 						// array itself, not from the image.
-						InstanceHolder028.Invoke(this, dongleState.ChecksumData, deviceInfo.Crc, deviceInfo.ReadOffset,
-							constant(2068), constant(2072), constant(2076), (int)ByteArrayLength.Get(dongleState.ChecksumData));
-						KelpHolder.Invoke(this, error_check);
+						Download_Process(dongleState.ChecksumData, deviceInfo.Crc, deviceInfo.ReadOffset,
+							constant(2068), constant(2072), constant(2076), dongleState.ChecksumData.Length);
+						End_Process(error_check);
 						return;
 
 					case 2:
-						// This layout logs through a different routine and ends with
-						// InstanceHolder060 instead of KelpHolder, so its result path differs from
-						// the other cases.
-						InstanceHolder059.Invoke(this, InstanceHolder135.Invoke(), context.LogPath, "",
-							InstanceHolder058.Call(deviceInfo.Name, constant(2080), constant(2084)));
+						// This layout shows its versions with Change_VerLabel_Dongle instead of
+						// Change_VerLabel.
+						Change_VerLabel_Dongle(Color.Black, context.LogPath, "",
+							deviceInfo.Name.Substring(constant(2080), constant(2084)));
 						ResetProgress(constant(2088), constant(2092), constant(2096), constant(2100), constant(2104), constant(2108) != 0);
-						InstanceHolder029.Invoke(this, dongleState.BootHeader, deviceInfo.LoadAddress, deviceInfo.Id,
-							constant(2112), constant(2116), constant(2120), (int)ByteArrayLength.Get(dongleState.BootHeader), constant(2124));
+						Download_Process_Fast(dongleState.BootHeader, deviceInfo.LoadAddress, deviceInfo.Id,
+							constant(2112), constant(2116), constant(2120), dongleState.BootHeader.Length, constant(2124));
 						// A status message is shown between the boot header and image writes, and
 						// the second log entry carries context.Comment.
-						InstanceHolder116.Invoke(this, InstanceHolder135.Invoke(), LocalizedStrings.GetString(1439), constant(2128) != 0);
-						InstanceHolder059.Invoke(this, InstanceHolder135.Invoke(), context.LogPath, context.Comment,
-							InstanceHolder058.Call(deviceInfo.Name, constant(2132), constant(2136)));
+						Change_ProgressBar_Text(Color.Black, LocalizedStrings.GetString(1439), constant(2128) != 0);
+						Change_VerLabel_Dongle(Color.Black, context.LogPath, context.Comment,
+							deviceInfo.Name.Substring(constant(2132), constant(2136)));
 						ResetProgress(constant(2140), constant(2144), constant(2148), constant(2152), constant(2156), constant(2160) != 0);
-						InstanceHolder117.Invoke(this, dongleState.ImageData, deviceInfo.Checksum, deviceInfo.Group,
-							constant(2164), constant(2168), constant(2172), (int)ByteArrayLength.Get(dongleState.ImageData));
+						Download_Process_Dongle(dongleState.ImageData, deviceInfo.Checksum, deviceInfo.Group,
+							constant(2164), constant(2168), constant(2172), dongleState.ImageData.Length);
 						if( error_check == 0 )
 						{
 							WaitAndGetTime(constant(2176));
-							InstanceHolder009.Invoke(context.KeyData, constant(2180), (uint)constant(2184), deviceInfo.Id);
+							Write_Data_array(context.KeyData, constant(2180), (uint)constant(2184), deviceInfo.Id);
 							WaitAndGetTime(constant(2188));
 						}
-						InstanceHolder060.Invoke(this, error_check);
+						End_Process(error_check);
 						return;
 
 					case 3:
-						// Only an erase-first run does anything here; without it, KelpHolder still
+						// Only an erase-first run does anything here; without it, End_Process still
 						// reports the unchanged error_check.
 						if( context.EraseFirst )
 						{
-							InstanceHolder054.Invoke(this, InstanceHolder135.Invoke(), "", context.Password,
-								InstanceHolder058.Call(deviceInfo.Name, constant(2192), constant(2196)));
+							Change_VerLabel(Color.Black, "", context.Password,
+								deviceInfo.Name.Substring(constant(2192), constant(2196)));
 							ResetProgress(constant(2200), constant(2204), constant(2208), constant(2212), constant(2216), constant(2220) != 0);
-							InstanceHolder029.Invoke(this, dongleState.BootLoader, deviceInfo.ExecuteAddress, deviceInfo.Type,
+							Download_Process_Fast(dongleState.BootLoader, deviceInfo.ExecuteAddress, deviceInfo.Type,
 								constant(2224), constant(2228), constant(2232), constant(2236), constant(2240));
 							if( error_check == 0 )
 							{
-								InstanceHolder009.Invoke(context.IvData, constant(2244), (uint)constant(2248), deviceInfo.Type);
+								Write_Data_array(context.IvData, constant(2244), (uint)constant(2248), deviceInfo.Type);
 							}
 						}
-						KelpHolder.Invoke(this, error_check);
+						End_Process(error_check);
 						return;
 
 					// Unknown layouts return silently, without the error captions shown for an
@@ -148,9 +148,9 @@ namespace QuaroRio
 
 			// Reached only for an invalid dongleState; every valid layout returns inside the
 			// switch.
-			ControlText.Call(gpsCaptionLabel, LocalizedStrings.GetString(318));
-			ControlText.Call(detailLabel, LocalizedStrings.GetString(378));
-			InstanceHolder116.Invoke(this, ApplicationInfo.Invoke(), LocalizedStrings.GetString(1484), constant(2252) != 0);
+			gpsCaptionLabel.Text = LocalizedStrings.GetString(318);
+			detailLabel.Text = LocalizedStrings.GetString(378);
+			Change_ProgressBar_Text(Color.Red, LocalizedStrings.GetString(1484), constant(2252) != 0);
 		}
     }
 }

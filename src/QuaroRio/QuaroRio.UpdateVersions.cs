@@ -7,6 +7,8 @@ using System.Drawing.Printing;
 
 using System.IO;
 
+using System.Text;
+
 using System.IO.Ports;
 
 
@@ -66,46 +68,46 @@ namespace QuaroRio
 
                     {
 
-                        context.EraseFirst = UmberHolder.Invoke(this, context.ScriptPath, context.Password);
+                        context.EraseFirst = Device_Compare_Vesrion2(context.ScriptPath, context.Password);
 
                     }
 
                     // LogPath must be updated before KeyData is built, because KeyData is derived
                     // from the new LogPath.
-                    context.LogPath = InstanceHolder099.Invoke(this, context.LogPath);
+                    context.LogPath = Chage_UpdateVer_ToDateCode(context.LogPath);
 
-                    context.KeyData = InstanceHolder051.Invoke(this, context.ImagePath, context.LogPath, deviceInfo.Id);
+                    context.KeyData = Device_Create_NewMagicCode(context.ImagePath, context.LogPath, deviceInfo.Id);
 
-                    context.IvData = InstanceHolder051.Invoke(this, context.ScriptPath, context.Password, deviceInfo.Type);
+                    context.IvData = Device_Create_NewMagicCode(context.ScriptPath, context.Password, deviceInfo.Type);
 
                     break;
 
                 case 1:
 
                     // Case 1 replaces the copied IsActive value with this call's result.
-                    context.VerifyAfterWrite = InstanceHolder105.Invoke(this, context.ImagePath, context.LogPath);
+                    context.VerifyAfterWrite = Device_Compare_Vesrion(context.ImagePath, context.LogPath);
 
-                    context.LogPath = InstanceHolder099.Invoke(this, context.LogPath);
+                    context.LogPath = Chage_UpdateVer_ToDateCode(context.LogPath);
 
-                    context.KeyData = InstanceHolder051.Invoke(this, context.ImagePath, context.LogPath, deviceInfo.Id);
+                    context.KeyData = Device_Create_NewMagicCode(context.ImagePath, context.LogPath, deviceInfo.Id);
 
-                    context.IvData = InstanceHolder051.Invoke(this, context.ScriptPath, context.Password, deviceInfo.Type);
+                    context.IvData = Device_Create_NewMagicCode(context.ScriptPath, context.Password, deviceInfo.Type);
 
                     break;
 
                 case 2:
 
                     // Case 2 sets only KeyData; IvData and LogPath keep their earlier values.
-                    context.KeyData = InstanceHolder093.Invoke(this, context.LogPath, context.Comment, deviceInfo.Id);
+                    context.KeyData = Device_Create_NewMagicCode_Dongle(context.LogPath, context.Comment, deviceInfo.Id);
 
                     break;
 
                 case 3:
 
                     // Unlike case 0, case 3 runs the erase step whether or not EraseFirst was set.
-                    context.EraseFirst = UmberHolder.Invoke(this, context.ScriptPath, context.Password);
+                    context.EraseFirst = Device_Compare_Vesrion2(context.ScriptPath, context.Password);
 
-                    context.IvData = InstanceHolder051.Invoke(this, context.ScriptPath, context.Password, deviceInfo.Type);
+                    context.IvData = Device_Create_NewMagicCode(context.ScriptPath, context.Password, deviceInfo.Type);
 
                     break;
 
@@ -127,7 +129,7 @@ namespace QuaroRio
 
         {
 
-            char[] Char_UpdateVer_Array = CharArrayConverter.Call(UpdateVer);
+            char[] Char_UpdateVer_Array = UpdateVer.ToCharArray();
 
             string string_Date = "";
 
@@ -135,7 +137,7 @@ namespace QuaroRio
 
             // Takes the date part from the first UpdateVer character inside the configured range;
             // if none qualifies, string_Date stays empty.
-            for (int UpdateVer_Index = function_B_UpdateMagicChar_Line; UpdateVer_Index < CharArrayLength.Length(Char_UpdateVer_Array); UpdateVer_Index += EmbeddedDataReader.ReadInt32(1360))
+            for (int UpdateVer_Index = function_B_UpdateMagicChar_Line; UpdateVer_Index < Char_UpdateVer_Array.Length; UpdateVer_Index += EmbeddedDataReader.ReadInt32(1360))
 
             {
 
@@ -147,9 +149,9 @@ namespace QuaroRio
 
                     {
 
-                        string_Date = InstanceHolder058.Call(UpdateVer, EmbeddedDataReader.ReadInt32(1352), UpdateVer_Index);
+                        string_Date = UpdateVer.Substring(EmbeddedDataReader.ReadInt32(1352), UpdateVer_Index);
 
-                        string_Date = InstanceHolder132.Call(string_Date, EmbeddedDataReader.ReadInt32(1356));
+                        string_Date = string_Date.Substring(EmbeddedDataReader.ReadInt32(1356));
 
                         break;
 
@@ -165,9 +167,9 @@ namespace QuaroRio
             // position.
             int Current_Num_end = EmbeddedDataReader.ReadInt32(1364);
 
-            char[] Char_HW_Current_Ver_Array = CharArrayConverter.Call(deviceInfo.Name);
+            char[] Char_HW_Current_Ver_Array = deviceInfo.Name.ToCharArray();
 
-            for (int m_index = EmbeddedDataReader.ReadInt32(1368); m_index < CharArrayLength.Length(Char_HW_Current_Ver_Array); m_index += EmbeddedDataReader.ReadInt32(1380))
+            for (int m_index = EmbeddedDataReader.ReadInt32(1368); m_index < Char_HW_Current_Ver_Array.Length; m_index += EmbeddedDataReader.ReadInt32(1380))
 
             {
 
@@ -185,11 +187,11 @@ namespace QuaroRio
 
 
 
-            string Current_Num = InstanceHolder058.Call(deviceInfo.Name, EmbeddedDataReader.ReadInt32(1384), Current_Num_end);
+            string Current_Num = deviceInfo.Name.Substring(EmbeddedDataReader.ReadInt32(1384), Current_Num_end);
 
-            char[] Digit_Current_Num = CharArrayConverter.Call(Current_Num);
+            char[] Digit_Current_Num = Current_Num.ToCharArray();
 
-            for (int k_index = EmbeddedDataReader.ReadInt32(1388); k_index < CharArrayLength.Length(Digit_Current_Num); k_index += EmbeddedDataReader.ReadInt32(1400))
+            for (int k_index = EmbeddedDataReader.ReadInt32(1388); k_index < Digit_Current_Num.Length; k_index += EmbeddedDataReader.ReadInt32(1400))
 
             {
 
@@ -197,7 +199,7 @@ namespace QuaroRio
 
                 {
 
-                    Current_Num = InstanceHolder132.Call(Current_Num, k_index);
+                    Current_Num = Current_Num.Substring(k_index);
 
                     break;
 
@@ -207,7 +209,7 @@ namespace QuaroRio
 
 
 
-            return InstanceHolder055.Invoke(Current_Num, string_Date, deviceLoader.Payload, LocalizedStrings.Get(1273));
+            return Current_Num + string_Date + deviceLoader.Payload + LocalizedStrings.Get(1273);
 
         }
 
@@ -219,21 +221,21 @@ namespace QuaroRio
 
         {
 
-            string newString = InstanceHolder131.Invoke(charBuffer);
+            string newString = new string(charBuffer);
 
-            newString = IvoryHolder.Invoke(newString, LocalizedStrings.Get(1282), UpdateVer);
+            newString = newString + LocalizedStrings.Get(1282) + UpdateVer;
 
 
 
-            byte[] b1 = LanternHolder.Call(InstanceHolder086.Invoke(), newString);
+            byte[] b1 = Encoding.ASCII.GetBytes(newString);
 
             // The buffer is filled first, so the encoded bytes written next overwrite the fill
             // only where the string reaches.
-            byte[] WriteMagicCodeFF = BufferFactory.Create(Page_Size);
+            byte[] WriteMagicCodeFF = new byte[Page_Size];
 
 
 
-            for (int i = EmbeddedDataReader.ReadInt32(1404); i < ByteArrayLength.Length(WriteMagicCodeFF); i += EmbeddedDataReader.ReadInt32(1412))
+            for (int i = EmbeddedDataReader.ReadInt32(1404); i < WriteMagicCodeFF.Length; i += EmbeddedDataReader.ReadInt32(1412))
 
             {
 
@@ -245,7 +247,7 @@ namespace QuaroRio
 
             // The encoded string must not be longer than Page_Size, or this index goes past the
             // end of the buffer.
-            for (int i = EmbeddedDataReader.ReadInt32(1416); i < ByteArrayLength.Length(b1); i += EmbeddedDataReader.ReadInt32(1420))
+            for (int i = EmbeddedDataReader.ReadInt32(1416); i < b1.Length; i += EmbeddedDataReader.ReadInt32(1420))
 
             {
 
@@ -267,17 +269,17 @@ namespace QuaroRio
 
         {
 
-            string newString = QuartzHolder.Invoke(_GPS_FW, _DB);
+            string newString = _GPS_FW + _DB;
 
             // Same layout as Device_Create_NewMagicCode: the fill value first, then the encoded
             // bytes over the start of the page.
-            byte[] b1 = LanternHolder.Call(InstanceHolder086.Invoke(), newString);
+            byte[] b1 = Encoding.ASCII.GetBytes(newString);
 
-            byte[] WriteMagicCodeFF = BufferFactory.Create(Page_Size);
+            byte[] WriteMagicCodeFF = new byte[Page_Size];
 
 
 
-            for (int i = EmbeddedDataReader.ReadInt32(1424); i < ByteArrayLength.Length(WriteMagicCodeFF); i += EmbeddedDataReader.ReadInt32(1432))
+            for (int i = EmbeddedDataReader.ReadInt32(1424); i < WriteMagicCodeFF.Length; i += EmbeddedDataReader.ReadInt32(1432))
 
             {
 
@@ -287,7 +289,7 @@ namespace QuaroRio
 
 
 
-            for (int i = EmbeddedDataReader.ReadInt32(1436); i < ByteArrayLength.Length(b1); i += EmbeddedDataReader.ReadInt32(1440))
+            for (int i = EmbeddedDataReader.ReadInt32(1436); i < b1.Length; i += EmbeddedDataReader.ReadInt32(1440))
 
             {
 
@@ -307,7 +309,7 @@ namespace QuaroRio
 
             // When this check on CurrVer succeeds, an update is always reported as needed, without
             // comparing versions.
-            if (InstanceHolder046.Invoke(CurrVer, LocalizedStrings.Get(1287)))
+            if (string.Equals(CurrVer, LocalizedStrings.Get(1287)))
 
             {
 
@@ -353,7 +355,7 @@ namespace QuaroRio
 
         {
 
-            if (InstanceHolder046.Invoke(CurrVer, LocalizedStrings.Get(1287)))
+            if (string.Equals(CurrVer, LocalizedStrings.Get(1287)))
 
             {
 
@@ -409,7 +411,7 @@ namespace QuaroRio
 
             // Check_startAdd must not be greater than the file length, or the buffer size here is
             // negative.
-            byte[] M0tor_OTA_Data = BufferFactory.Create((int)ByteArrayLength.Length(Read_Bin_File) - Check_startAdd);
+            byte[] M0tor_OTA_Data = new byte[Read_Bin_File.Length - Check_startAdd];
 
 
 
@@ -418,7 +420,7 @@ namespace QuaroRio
                 int temp_index = EmbeddedDataReader.ReadInt32(1484);
 
                 // Copies the image tail so that later offsets are counted from Check_startAdd.
-                for (int i = Check_startAdd; i < ByteArrayLength.Length(Read_Bin_File); i += EmbeddedDataReader.ReadInt32(1492))
+                for (int i = Check_startAdd; i < Read_Bin_File.Length; i += EmbeddedDataReader.ReadInt32(1492))
 
                 {
 
@@ -432,7 +434,7 @@ namespace QuaroRio
 
 
 
-            byte[] M0tor_OTA_MagicChar = LanternHolder.Call(SignatureKeyProvider.Invoke(), InstanceHolder131.Invoke(charBuffer));
+            byte[] M0tor_OTA_MagicChar = Encoding.ASCII.GetBytes(new string(charBuffer));
 
 
 
@@ -440,7 +442,7 @@ namespace QuaroRio
 
             int m0tor_detect_ii = EmbeddedDataReader.ReadInt32(1500);
 
-            for (int i = EmbeddedDataReader.ReadInt32(1504); i <= ByteArrayLength.Length(M0tor_OTA_Data) - CharArrayLength.Length(charBuffer); i += EmbeddedDataReader.ReadInt32(1556))
+            for (int i = EmbeddedDataReader.ReadInt32(1504); i <= M0tor_OTA_Data.Length - charBuffer.Length; i += EmbeddedDataReader.ReadInt32(1556))
 
             {
 
@@ -454,7 +456,7 @@ namespace QuaroRio
 
                     m0tor_ota_detect = EmbeddedDataReader.ReadInt32(1536) != 0;
 
-                    for (int c = EmbeddedDataReader.ReadInt32(1540); c < CharArrayLength.Length(charBuffer); c += EmbeddedDataReader.ReadInt32(1548))
+                    for (int c = EmbeddedDataReader.ReadInt32(1540); c < charBuffer.Length; c += EmbeddedDataReader.ReadInt32(1548))
 
                     {
 
@@ -488,7 +490,7 @@ namespace QuaroRio
 
 
 
-            byte[] M0tor_Dcode = BufferFactory.Create(EmbeddedDataReader.ReadInt32(1560));
+            byte[] M0tor_Dcode = new byte[EmbeddedDataReader.ReadInt32(1560)];
 
             for (int dd = EmbeddedDataReader.ReadInt32(1564); dd < EmbeddedDataReader.ReadInt32(1572); dd += EmbeddedDataReader.ReadInt32(1568))
 
@@ -496,7 +498,7 @@ namespace QuaroRio
 
                 // Stops copying at the end of the image data, so any bytes after that point in
                 // M0tor_Dcode keep their initial value.
-                if (m0tor_detect_ii + dd >= ByteArrayLength.Length(M0tor_OTA_Data))
+                if (m0tor_detect_ii + dd >= M0tor_OTA_Data.Length)
 
                 {
 
@@ -508,26 +510,26 @@ namespace QuaroRio
 
             }
 
-            string M0tor_D_Code = StringDecoder.Call(InstanceHolder086.Invoke(), M0tor_Dcode);
+            string M0tor_D_Code = Encoding.ASCII.GetString(M0tor_Dcode);
 
 
 
             string mm = M0tor_D_Code;
 
             // Builds a one-element delimiter array for splitting the decoded text.
-            char[] delimiterChars = CharArrayFactory.Create(EmbeddedDataReader.ReadInt32(1576));
+            char[] delimiterChars = new char[EmbeddedDataReader.ReadInt32(1576)];
 
             delimiterChars[EmbeddedDataReader.ReadInt32(1580)] = (char)EmbeddedDataReader.ReadInt32(1584);
 
-            string[] words = InstanceHolder044.Call(mm, delimiterChars);
+            string[] words = mm.Split(delimiterChars);
 
 
 
             int dd1 = EmbeddedDataReader.ReadInt32(1588);
 
-            char[] dd1_array = CharArrayConverter.Call(InstanceHolder103.Call(words[EmbeddedDataReader.ReadInt32(1592)]));
+            char[] dd1_array = words[EmbeddedDataReader.ReadInt32(1592)].ToUpper().ToCharArray();
 
-            for (int i = EmbeddedDataReader.ReadInt32(1596); i < CharArrayLength.Length(dd1_array); i += EmbeddedDataReader.ReadInt32(1628))
+            for (int i = EmbeddedDataReader.ReadInt32(1596); i < dd1_array.Length; i += EmbeddedDataReader.ReadInt32(1628))
 
             {
 
@@ -555,7 +557,7 @@ namespace QuaroRio
 
             // The chosen word is cut at dd1; if no position matched, the initial dd1 value is
             // used.
-            return InstanceHolder132.Call(words[EmbeddedDataReader.ReadInt32(1632)], dd1);
+            return words[EmbeddedDataReader.ReadInt32(1632)].Substring(dd1);
 
         }
 

@@ -11,7 +11,7 @@ namespace QuaroRio.Tests
         public void StartShowsTheWindowWithTheDevicesModelAndVersions()
         {
             TestDevice.Make("#92");
-            FlagHolder.Invoke(EmbeddedDataReader.ReadInt32(376) != 0);
+            Application.SetCompatibleTextRenderingDefault(EmbeddedDataReader.ReadInt32(376) != 0);
             using (QuaroRio form = TestDevice.Start())
             {
                 Assert.Equal(11, form.Controls.Count);

@@ -27,7 +27,7 @@ namespace QuaroRio.Tests
         static TestDevice()
         {
             Environment.SetEnvironmentVariable("UMSPT_FLASH", FlashFile.Substring(0, FlashFile.Length - 2));
-            BootstrapHolder.Initialize();
+            EmbeddedDataReader.Initialize();
         }
 
         /// <summary>
@@ -103,8 +103,8 @@ namespace QuaroRio.Tests
 
         public static QuaroRio Start()
         {
-            AnchorHolder.Invoke();
-            return InstanceHolder144.Invoke();
+            Application.EnableVisualStyles();
+            return new QuaroRio();
         }
 
         public static void Click(QuaroRio form, string handler)

@@ -115,8 +115,8 @@ namespace QuaroRio.Tests
                     form.Close();
                 };
                 close.Start();
-                // Application.Run, as Startup.Main runs the window.
-                InstanceHolder034.Invoke(form);
+                // As Startup.Main runs the window.
+                Application.Run(form);
             }
             TestDevice.Get<System.Threading.Thread>(form, "secondWorkerThread").Join();
             Assert.True(closedDuringTheDownload);

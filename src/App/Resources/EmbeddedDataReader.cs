@@ -6,21 +6,24 @@ namespace App.Resources
 {
     /// <summary>
     /// The program's numbers, from the embedded data file EmbeddedData.txt: one "offset value"
-    /// pair a line, loaded by BootstrapHolder.Initialize.
+    /// pair a line, loaded by Initialize.
     /// </summary>
     internal static class EmbeddedDataReader
     {
         private static readonly Dictionary<int, string> values = new Dictionary<int, string>();
 
-        public static void Load(TextReader reader)
+        public static void Initialize()
         {
-            string line;
-            while ((line = reader.ReadLine()) != null)
+            using (TextReader reader = new StreamReader(typeof(EmbeddedDataReader).Assembly.GetManifestResourceStream("App.Resources.EmbeddedData.txt")))
             {
-                string[] pair = line.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
-                if (pair.Length == 2)
+                string line;
+                while ((line = reader.ReadLine()) != null)
                 {
-                    values[int.Parse(pair[0], CultureInfo.InvariantCulture)] = pair[1];
+                    string[] pair = line.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
+                    if (pair.Length == 2)
+                    {
+                        values[int.Parse(pair[0], CultureInfo.InvariantCulture)] = pair[1];
+                    }
                 }
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 namespace App.Resources
 {
@@ -7,12 +8,11 @@ namespace App.Resources
         [STAThread]
         private static void Main()
         {
-            // Initialization must run before the other holders are invoked.
-            BootstrapHolder.Initialize();
-            AnchorHolder.Invoke();
-            FlagHolder.Invoke(EmbeddedDataReader.ReadInt32(376) != 0);
-            // The result of InstanceHolder144 is passed straight into InstanceHolder034.
-            InstanceHolder034.Invoke(InstanceHolder144.Invoke());
+            // The data file is loaded before any of its numbers is read.
+            EmbeddedDataReader.Initialize();
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(EmbeddedDataReader.ReadInt32(376) != 0);
+            Application.Run(new QuaroRio.QuaroRio());
         }
     }
 }
