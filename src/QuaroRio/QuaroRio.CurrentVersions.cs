@@ -21,7 +21,7 @@ namespace QuaroRio
 
             String ReadMagicCode = PAPI.DQE2Ascii.byteToHexStr(pData);
 
-            String CONFIG_MAGIC_CODE = new String(charBuffer);
+            String CONFIG_MAGIC_CODE = new String(versionMarker);
 
             // The page is copied from byte 12 on, so its text must go on with the marker from the
             // marker's byte 12. Any mismatch, including a short or blank read, ends the check here
@@ -95,13 +95,13 @@ namespace QuaroRio
             {
                 // The text must contain at least two '=' characters; a missing field throws, and
                 // the catch stores error texts 106 and 107 instead.
-                context.ImagePath = FWVERSION.Split(new char[] { '=' })[1];
-                context.OutputPath = LeftMethods.left(FWVERSION.Split(new char[] { '=' })[2], 50);
+                context.CurrentMainVersion = FWVERSION.Split(new char[] { '=' })[1];
+                context.CurrentDatabaseVersion = LeftMethods.left(FWVERSION.Split(new char[] { '=' })[2], 50);
             }
             catch
             {
-                context.ImagePath = errMsg.errMsgTable(106);
-                context.OutputPath = errMsg.errMsgTable(107);
+                context.CurrentMainVersion = errMsg.errMsgTable(106);
+                context.CurrentDatabaseVersion = errMsg.errMsgTable(107);
             }
         }
 

@@ -17,13 +17,13 @@ public partial class QuaroRio : System.Windows.Forms.Form
 		this.downloadButton = new System.Windows.Forms.Button();
 		this.cancelButton = new System.Windows.Forms.Button();
 		this.gpsCaptionLabel = new System.Windows.Forms.Label();
-		this.detailLabel = new System.Windows.Forms.Label();
+		this.rdCaptionLabel = new System.Windows.Forms.Label();
 		this.percentLabel = new System.Windows.Forms.Label();
 		this.continueCheckBox = new System.Windows.Forms.CheckBox();
 		this.logoPictureBox = new System.Windows.Forms.PictureBox();
 		this.iconPictureBox = new System.Windows.Forms.PictureBox();
-		this.messageLabel = new System.Windows.Forms.Label();
-		this.deviceLabel = new System.Windows.Forms.Label();
+		this.rdVersionLabel = new System.Windows.Forms.Label();
+		this.gpsVersionLabel = new System.Windows.Forms.Label();
 		this.mainPanel = new System.Windows.Forms.Panel();
 		this.fileInfoLabel = new System.Windows.Forms.Label();
 		this.countLabel = new System.Windows.Forms.Label();
@@ -69,14 +69,14 @@ public partial class QuaroRio : System.Windows.Forms.Form
 		this.gpsCaptionLabel.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt32(524), EmbeddedDataReader.ReadInt32(528));
 		this.gpsCaptionLabel.TabIndex = EmbeddedDataReader.ReadInt32(532);
 		this.gpsCaptionLabel.Text = LocalizedStrings.GetString(318);
-		// detailLabel
-		this.detailLabel.AutoSize = EmbeddedDataReader.ReadInt32(536) != 0;
-		this.detailLabel.Font = new System.Drawing.Font(LocalizedStrings.GetString(192), EmbeddedDataReader.ReadSingle(540), (System.Drawing.FontStyle)EmbeddedDataReader.ReadInt32(544), (System.Drawing.GraphicsUnit)EmbeddedDataReader.ReadInt32(548), (byte)EmbeddedDataReader.ReadInt32(552));
-		this.detailLabel.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt32(556), EmbeddedDataReader.ReadInt32(560));
-		this.detailLabel.Name = LocalizedStrings.GetString(353);
-		this.detailLabel.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt32(564), EmbeddedDataReader.ReadInt32(568));
-		this.detailLabel.TabIndex = EmbeddedDataReader.ReadInt32(572);
-		this.detailLabel.Text = LocalizedStrings.GetString(378);
+		// rdCaptionLabel
+		this.rdCaptionLabel.AutoSize = EmbeddedDataReader.ReadInt32(536) != 0;
+		this.rdCaptionLabel.Font = new System.Drawing.Font(LocalizedStrings.GetString(192), EmbeddedDataReader.ReadSingle(540), (System.Drawing.FontStyle)EmbeddedDataReader.ReadInt32(544), (System.Drawing.GraphicsUnit)EmbeddedDataReader.ReadInt32(548), (byte)EmbeddedDataReader.ReadInt32(552));
+		this.rdCaptionLabel.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt32(556), EmbeddedDataReader.ReadInt32(560));
+		this.rdCaptionLabel.Name = LocalizedStrings.GetString(353);
+		this.rdCaptionLabel.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt32(564), EmbeddedDataReader.ReadInt32(568));
+		this.rdCaptionLabel.TabIndex = EmbeddedDataReader.ReadInt32(572);
+		this.rdCaptionLabel.Text = LocalizedStrings.GetString(378);
 		// percentLabel
 		this.percentLabel.AutoSize = EmbeddedDataReader.ReadInt32(576) != 0;
 		this.percentLabel.BackColor = System.Drawing.Color.Transparent;
@@ -117,20 +117,20 @@ public partial class QuaroRio : System.Windows.Forms.Form
 		this.iconPictureBox.TabIndex = EmbeddedDataReader.ReadInt32(720);
 		this.iconPictureBox.TabStop = EmbeddedDataReader.ReadInt32(724) != 0;
 		this.iconPictureBox.Visible = EmbeddedDataReader.ReadInt32(728) != 0;
-		// messageLabel
-		this.messageLabel.AutoSize = EmbeddedDataReader.ReadInt32(732) != 0;
-		this.messageLabel.Font = new System.Drawing.Font(LocalizedStrings.GetString(192), EmbeddedDataReader.ReadSingle(736), (System.Drawing.FontStyle)EmbeddedDataReader.ReadInt32(740), (System.Drawing.GraphicsUnit)EmbeddedDataReader.ReadInt32(744), (byte)EmbeddedDataReader.ReadInt32(748));
-		this.messageLabel.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt32(752), EmbeddedDataReader.ReadInt32(756));
-		this.messageLabel.Name = LocalizedStrings.GetString(701);
-		this.messageLabel.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt32(760), EmbeddedDataReader.ReadInt32(764));
-		this.messageLabel.TabIndex = EmbeddedDataReader.ReadInt32(768);
-		// deviceLabel
-		this.deviceLabel.AutoSize = EmbeddedDataReader.ReadInt32(772) != 0;
-		this.deviceLabel.Font = new System.Drawing.Font(LocalizedStrings.GetString(192), EmbeddedDataReader.ReadSingle(776), (System.Drawing.FontStyle)EmbeddedDataReader.ReadInt32(780), (System.Drawing.GraphicsUnit)EmbeddedDataReader.ReadInt32(784), (byte)EmbeddedDataReader.ReadInt32(788));
-		this.deviceLabel.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt32(792), EmbeddedDataReader.ReadInt32(796));
-		this.deviceLabel.Name = LocalizedStrings.GetString(720);
-		this.deviceLabel.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt32(800), EmbeddedDataReader.ReadInt32(804));
-		this.deviceLabel.TabIndex = EmbeddedDataReader.ReadInt32(808);
+		// rdVersionLabel
+		this.rdVersionLabel.AutoSize = EmbeddedDataReader.ReadInt32(732) != 0;
+		this.rdVersionLabel.Font = new System.Drawing.Font(LocalizedStrings.GetString(192), EmbeddedDataReader.ReadSingle(736), (System.Drawing.FontStyle)EmbeddedDataReader.ReadInt32(740), (System.Drawing.GraphicsUnit)EmbeddedDataReader.ReadInt32(744), (byte)EmbeddedDataReader.ReadInt32(748));
+		this.rdVersionLabel.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt32(752), EmbeddedDataReader.ReadInt32(756));
+		this.rdVersionLabel.Name = LocalizedStrings.GetString(701);
+		this.rdVersionLabel.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt32(760), EmbeddedDataReader.ReadInt32(764));
+		this.rdVersionLabel.TabIndex = EmbeddedDataReader.ReadInt32(768);
+		// gpsVersionLabel
+		this.gpsVersionLabel.AutoSize = EmbeddedDataReader.ReadInt32(772) != 0;
+		this.gpsVersionLabel.Font = new System.Drawing.Font(LocalizedStrings.GetString(192), EmbeddedDataReader.ReadSingle(776), (System.Drawing.FontStyle)EmbeddedDataReader.ReadInt32(780), (System.Drawing.GraphicsUnit)EmbeddedDataReader.ReadInt32(784), (byte)EmbeddedDataReader.ReadInt32(788));
+		this.gpsVersionLabel.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt32(792), EmbeddedDataReader.ReadInt32(796));
+		this.gpsVersionLabel.Name = LocalizedStrings.GetString(720);
+		this.gpsVersionLabel.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt32(800), EmbeddedDataReader.ReadInt32(804));
+		this.gpsVersionLabel.TabIndex = EmbeddedDataReader.ReadInt32(808);
 		// mainPanel
 		this.mainPanel.BorderStyle = (System.Windows.Forms.BorderStyle)EmbeddedDataReader.ReadInt32(812);
 		this.mainPanel.Controls.Add(this.iconPictureBox);
@@ -179,8 +179,8 @@ public partial class QuaroRio : System.Windows.Forms.Form
 		this.AutoSizeMode = (System.Windows.Forms.AutoSizeMode)EmbeddedDataReader.ReadInt32(976);
 		this.ClientSize = new System.Drawing.Size(EmbeddedDataReader.ReadInt32(980), EmbeddedDataReader.ReadInt32(984));
 		this.Controls.Add(this.mainPanel);
-		this.Controls.Add(this.messageLabel);
-		this.Controls.Add(this.deviceLabel);
+		this.Controls.Add(this.rdVersionLabel);
+		this.Controls.Add(this.gpsVersionLabel);
 		this.Controls.Add(this.cancelButton);
 		this.Controls.Add(this.percentLabel);
 		this.Controls.Add(this.logoPictureBox);
@@ -188,7 +188,7 @@ public partial class QuaroRio : System.Windows.Forms.Form
 		this.Controls.Add(this.progressBar);
 		this.Controls.Add(this.continueCheckBox);
 		this.Controls.Add(this.gpsCaptionLabel);
-		this.Controls.Add(this.detailLabel);
+		this.Controls.Add(this.rdCaptionLabel);
 		this.Icon = ((System.Drawing.Icon)(resources.GetObject(LocalizedStrings.GetString(989))));
 		this.Name = LocalizedStrings.GetString(1010);
 		this.ShowInTaskbar = EmbeddedDataReader.ReadInt32(988) != 0;

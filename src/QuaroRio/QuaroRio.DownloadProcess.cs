@@ -18,7 +18,7 @@ namespace QuaroRio
                                      int Memory_Type, int bin_StartAdd, int bin_EndAdd)
         { /* Make default value */
             int result;
-            int RData3 = (int)0x00;
+            int page_index = (int)0x00;
             int Cnt_DBData = (int)0x00;
             int i;
 
@@ -29,7 +29,7 @@ namespace QuaroRio
             // The buffer size comes from embedded data and must be at least the range length
             // rounded up to a whole page, or the copy or the padding overruns it.
             byte[] write_data = new byte[EmbeddedDataReader.ReadInt32(2280)];
-            byte[] data2 = new byte[_Device_PageSize];
+            byte[] page_data = new byte[_Device_PageSize];
 
             last_address = bin_EndAdd - bin_StartAdd;
 
@@ -69,28 +69,28 @@ namespace QuaroRio
 
                 for (hex_addr = i; hex_addr < i + _Device_PageSize; hex_addr++)
                 {
-                    data2[RData3++] = (byte)write_data[hex_addr];
+                    page_data[page_index++] = (byte)write_data[hex_addr];
                 }
 
-                // The index is reset so the next page fills data2 from its start.
-                RData3 = 0;
+                // The index is reset so the next page fills page_data from its start.
+                page_index = 0;
                 if (Memory_Type == 1)
                 {
                     // Memory type 1 writes the page twice: once to unit 0 at an offset read from
                     // embedded data, then to lun at the plain address below.
-                    result = Write_Data_array(data2, 0, (uint)EmbeddedDataReader.ReadInt32(2348) + (uint)(i + _Device_StartAdd), _Device_PageSize);
+                    result = Write_Data_array(page_data, 0, (uint)EmbeddedDataReader.ReadInt32(2348) + (uint)(i + _Device_StartAdd), _Device_PageSize);
                     WaitAndGetTime(100);
                 }
-                result = Write_Data_array(data2, lun, (uint)(i + _Device_StartAdd), _Device_PageSize);
+                result = Write_Data_array(page_data, lun, (uint)(i + _Device_StartAdd), _Device_PageSize);
                 WaitAndGetTime(100);
 
-                IntPtr data3 = Read_Data_array(0x00, lun, (int)(i + _Device_StartAdd), _Device_PageSize);
+                IntPtr read_buffer = Read_Data_array(0x00, lun, (int)(i + _Device_StartAdd), _Device_PageSize);
                 WaitAndGetTime(100);
                 byte[] recdata = new byte[_Device_PageSize];
-                Marshal.Copy(data3, recdata, 0, _Device_PageSize);
+                Marshal.Copy(read_buffer, recdata, 0, _Device_PageSize);
                 for (int k = 0; k < _Device_PageSize; k++)
                 {
-                    if (data2[k] != recdata[k])
+                    if (page_data[k] != recdata[k])
                     {
                         error_check++;
                     }
@@ -171,7 +171,7 @@ namespace QuaroRio
                                           int Memory_Type)
         { /* Make default value */
             int result;
-            int RData3 = (int)0x00;
+            int page_index = (int)0x00;
             int i;
 
             if (error_check > 0) return;
@@ -186,7 +186,7 @@ namespace QuaroRio
             last_address = (int)data_temp8.Length;
 
             byte[] write_data = new byte[EmbeddedDataReader.ReadInt32(2468)];
-            byte[] data2 = new byte[_Device_PageSize];
+            byte[] page_data = new byte[_Device_PageSize];
 
             for (i = 0; i < last_address; i++)
                 write_data[i] = data_temp8[i];
@@ -220,25 +220,25 @@ namespace QuaroRio
 
                 for (hex_addr = i; hex_addr < i + _Device_PageSize; hex_addr++)
                 {
-                    data2[RData3++] = (byte)write_data[hex_addr];
+                    page_data[page_index++] = (byte)write_data[hex_addr];
                 }
 
-                RData3 = 0;
+                page_index = 0;
                 // error_check is overwritten with each page's write result. One specific result is
                 // then remapped, so a non-zero value left here ends the loop at the next page.
-                error_check = Write_Data_array(data2, EmbeddedDataReader.ReadInt32(2540), (uint)(i + EmbeddedDataReader.ReadInt32(2544)), _Device_PageSize);
+                error_check = Write_Data_array(page_data, EmbeddedDataReader.ReadInt32(2540), (uint)(i + EmbeddedDataReader.ReadInt32(2544)), _Device_PageSize);
                 if (error_check == EmbeddedDataReader.ReadInt32(2548))
                 {
                     error_check = EmbeddedDataReader.ReadInt32(2552);
                 }
 
-                IntPtr data3 = Read_Data_array((byte)EmbeddedDataReader.ReadInt32(2556), lun, i + EmbeddedDataReader.ReadInt32(2560), _Device_PageSize);
+                IntPtr read_buffer = Read_Data_array((byte)EmbeddedDataReader.ReadInt32(2556), lun, i + EmbeddedDataReader.ReadInt32(2560), _Device_PageSize);
                 WaitAndGetTime(EmbeddedDataReader.ReadInt32(2564));
                 byte[] recdata = new byte[_Device_PageSize];
-                Marshal.Copy(data3, recdata, 0, _Device_PageSize);
+                Marshal.Copy(read_buffer, recdata, 0, _Device_PageSize);
                 for (int k = 0; k < _Device_PageSize; k++)
                 {
-                    if (data2[k] != recdata[k])
+                    if (page_data[k] != recdata[k])
                     {
                         // Counts at most one mismatch per page because of the break.
                         error_check += EmbeddedDataReader.ReadInt32(2576);
@@ -251,7 +251,7 @@ namespace QuaroRio
             // error.
             if (error_check == 0)
             {
-                byte[] postcode = Encoding.ASCII.GetBytes(charBuffer);
+                byte[] postcode = Encoding.ASCII.GetBytes(versionMarker);
                 result = Write_Data_array(postcode, EmbeddedDataReader.ReadInt32(2584), (uint)EmbeddedDataReader.ReadInt32(2588), _Device_PageSize);
             }
 
@@ -265,7 +265,7 @@ namespace QuaroRio
                                           int Memory_Type, int bin_StartAdd, int bin_EndAdd, int progress_gap)
         { /* Make default value */
             int result;
-            int RData3 = (int)0x00;
+            int page_index = (int)0x00;
             int Cnt_DBData = (int)0x00;
             int i;
 
@@ -274,7 +274,7 @@ namespace QuaroRio
             int last_address;
 
             byte[] write_data = new byte[bin_EndAdd - bin_StartAdd + _Device_PageSize];
-            byte[] data2 = new byte[_Device_PageSize];
+            byte[] page_data = new byte[_Device_PageSize];
 
             last_address = bin_EndAdd - bin_StartAdd;
 
@@ -303,24 +303,24 @@ namespace QuaroRio
 
                 for (i = hex_addr; i < hex_addr + _Device_PageSize; i++)
                 {
-                    data2[RData3++] = (byte)write_data[i];
+                    page_data[page_index++] = (byte)write_data[i];
                 }
 
-                RData3 = 0;
+                page_index = 0;
                 if (Memory_Type == 1)
                 {
-                    result = Write_Data_array(data2, 0, (uint)EmbeddedDataReader.ReadInt32(2700) + (uint)(hex_addr + _Device_StartAdd), _Device_PageSize);
+                    result = Write_Data_array(page_data, 0, (uint)EmbeddedDataReader.ReadInt32(2700) + (uint)(hex_addr + _Device_StartAdd), _Device_PageSize);
                     WaitAndGetTime(100);
                 }
-                result = Write_Data_array(data2, lun, (uint)(hex_addr + _Device_StartAdd), _Device_PageSize);
+                result = Write_Data_array(page_data, lun, (uint)(hex_addr + _Device_StartAdd), _Device_PageSize);
 
-                IntPtr data3 = Read_Data_array(0x00, lun, (int)(hex_addr + _Device_StartAdd), _Device_PageSize);
+                IntPtr read_buffer = Read_Data_array(0x00, lun, (int)(hex_addr + _Device_StartAdd), _Device_PageSize);
                 WaitAndGetTime(100);
                 byte[] recdata = new byte[_Device_PageSize];
-                Marshal.Copy(data3, recdata, 0, _Device_PageSize);
+                Marshal.Copy(read_buffer, recdata, 0, _Device_PageSize);
                 for (int k = 0; k < _Device_PageSize; k++)
                 {
-                    if (data2[k] != recdata[k])
+                    if (page_data[k] != recdata[k])
                     {
                         error_check++;
 

@@ -39,16 +39,16 @@ namespace QuaroRio
     {
 
         /// <summary>
-        /// Copies the device flags onto the job first; the StartSector cases below may overwrite
-        /// some of them, and any other StartSector value keeps the copied flags unchanged.
+        /// Copies the device flags onto the job first; the Layout cases below may overwrite
+        /// some of them, and any other Layout value keeps the copied flags unchanged.
         /// </summary>
         public void Device_Set_Update()
 
         {
 
-            context.VerifyAfterWrite = deviceInfo.IsActive;
+            context.MainNeedsUpdate = deviceInfo.MainNeedsUpdate;
 
-            context.EraseFirst = deviceInfo.IsHidden;
+            context.SecondNeedsUpdate = deviceInfo.SecondNeedsUpdate;
 
             context.ResetAfterUpdate = deviceInfo.IsBackup;
 
@@ -56,58 +56,59 @@ namespace QuaroRio
 
             context.AutoConnect = deviceInfo.IsSecure;
 
-            switch (deviceInfo.StartSector)
+            switch (deviceInfo.Layout)
 
             {
 
                 case 0:
 
-                    // In case 0 the erase step runs only when IsHidden set EraseFirst, and its
-                    // result replaces that flag.
-                    if (context.EraseFirst)
+                    // In case 0 the second part is compared only when the entry set SecondNeedsUpdate,
+                    // and the result replaces that flag.
+                    if (context.SecondNeedsUpdate)
 
                     {
 
-                        context.EraseFirst = Device_Compare_Vesrion2(context.ScriptPath, context.Password);
+                        context.SecondNeedsUpdate = Device_Compare_Vesrion2(context.CurrentSecondVersion, context.UpdateSecondVersion);
 
                     }
 
-                    // LogPath must be updated before KeyData is built, because KeyData is derived
-                    // from the new LogPath.
-                    context.LogPath = Chage_UpdateVer_ToDateCode(context.LogPath);
+                    // UpdateMainVersion must be updated before MainVersionPage is built, because
+                    // MainVersionPage is derived from the new UpdateMainVersion.
+                    context.UpdateMainVersion = Chage_UpdateVer_ToDateCode(context.UpdateMainVersion);
 
-                    context.KeyData = Device_Create_NewMagicCode(context.ImagePath, context.LogPath, deviceInfo.Id);
+                    context.MainVersionPage = Device_Create_NewMagicCode(context.CurrentMainVersion, context.UpdateMainVersion, deviceInfo.MainPageSize);
 
-                    context.IvData = Device_Create_NewMagicCode(context.ScriptPath, context.Password, deviceInfo.Type);
+                    context.SecondVersionPage = Device_Create_NewMagicCode(context.CurrentSecondVersion, context.UpdateSecondVersion, deviceInfo.SecondPageSize);
 
                     break;
 
                 case 1:
 
-                    // Case 1 replaces the copied IsActive value with this call's result.
-                    context.VerifyAfterWrite = Device_Compare_Vesrion(context.ImagePath, context.LogPath);
+                    // Case 1 replaces the copied MainNeedsUpdate value with this call's result.
+                    context.MainNeedsUpdate = Device_Compare_Vesrion(context.CurrentMainVersion, context.UpdateMainVersion);
 
-                    context.LogPath = Chage_UpdateVer_ToDateCode(context.LogPath);
+                    context.UpdateMainVersion = Chage_UpdateVer_ToDateCode(context.UpdateMainVersion);
 
-                    context.KeyData = Device_Create_NewMagicCode(context.ImagePath, context.LogPath, deviceInfo.Id);
+                    context.MainVersionPage = Device_Create_NewMagicCode(context.CurrentMainVersion, context.UpdateMainVersion, deviceInfo.MainPageSize);
 
-                    context.IvData = Device_Create_NewMagicCode(context.ScriptPath, context.Password, deviceInfo.Type);
+                    context.SecondVersionPage = Device_Create_NewMagicCode(context.CurrentSecondVersion, context.UpdateSecondVersion, deviceInfo.SecondPageSize);
 
                     break;
 
                 case 2:
 
-                    // Case 2 sets only KeyData; IvData and LogPath keep their earlier values.
-                    context.KeyData = Device_Create_NewMagicCode_Dongle(context.LogPath, context.Comment, deviceInfo.Id);
+                    // Case 2 sets only MainVersionPage; SecondVersionPage and UpdateMainVersion keep
+                    // their earlier values.
+                    context.MainVersionPage = Device_Create_NewMagicCode_Dongle(context.UpdateMainVersion, context.UpdateDatabaseVersion, deviceInfo.MainPageSize);
 
                     break;
 
                 case 3:
 
-                    // Unlike case 0, case 3 runs the erase step whether or not EraseFirst was set.
-                    context.EraseFirst = Device_Compare_Vesrion2(context.ScriptPath, context.Password);
+                    // Unlike case 0, case 3 compares the second part whether or not SecondNeedsUpdate was set.
+                    context.SecondNeedsUpdate = Device_Compare_Vesrion2(context.CurrentSecondVersion, context.UpdateSecondVersion);
 
-                    context.IvData = Device_Create_NewMagicCode(context.ScriptPath, context.Password, deviceInfo.Type);
+                    context.SecondVersionPage = Device_Create_NewMagicCode(context.CurrentSecondVersion, context.UpdateSecondVersion, deviceInfo.SecondPageSize);
 
                     break;
 
@@ -133,11 +134,11 @@ namespace QuaroRio
 
             string string_Date = "";
 
-            int function_B_UpdateMagicChar_Line = EmbeddedDataReader.ReadInt32(1340);
+            int UpdateVer_StartIndex = EmbeddedDataReader.ReadInt32(1340);
 
             // Takes the date part from the first UpdateVer character inside the configured range;
             // if none qualifies, string_Date stays empty.
-            for (int UpdateVer_Index = function_B_UpdateMagicChar_Line; UpdateVer_Index < Char_UpdateVer_Array.Length; UpdateVer_Index += EmbeddedDataReader.ReadInt32(1360))
+            for (int UpdateVer_Index = UpdateVer_StartIndex; UpdateVer_Index < Char_UpdateVer_Array.Length; UpdateVer_Index += EmbeddedDataReader.ReadInt32(1360))
 
             {
 
@@ -221,13 +222,13 @@ namespace QuaroRio
 
         {
 
-            string newString = new string(charBuffer);
+            string newString = new string(versionMarker);
 
             newString = newString + LocalizedStrings.Get(1282) + UpdateVer;
 
 
 
-            byte[] b1 = Encoding.ASCII.GetBytes(newString);
+            byte[] MagicCode_Bytes = Encoding.ASCII.GetBytes(newString);
 
             // The buffer is filled first, so the encoded bytes written next overwrite the fill
             // only where the string reaches.
@@ -247,11 +248,11 @@ namespace QuaroRio
 
             // The encoded string must not be longer than Page_Size, or this index goes past the
             // end of the buffer.
-            for (int i = EmbeddedDataReader.ReadInt32(1416); i < b1.Length; i += EmbeddedDataReader.ReadInt32(1420))
+            for (int i = EmbeddedDataReader.ReadInt32(1416); i < MagicCode_Bytes.Length; i += EmbeddedDataReader.ReadInt32(1420))
 
             {
 
-                WriteMagicCodeFF[i] = b1[i];
+                WriteMagicCodeFF[i] = MagicCode_Bytes[i];
 
             }
 
@@ -273,7 +274,7 @@ namespace QuaroRio
 
             // Same layout as Device_Create_NewMagicCode: the fill value first, then the encoded
             // bytes over the start of the page.
-            byte[] b1 = Encoding.ASCII.GetBytes(newString);
+            byte[] MagicCode_Bytes = Encoding.ASCII.GetBytes(newString);
 
             byte[] WriteMagicCodeFF = new byte[Page_Size];
 
@@ -289,11 +290,11 @@ namespace QuaroRio
 
 
 
-            for (int i = EmbeddedDataReader.ReadInt32(1436); i < b1.Length; i += EmbeddedDataReader.ReadInt32(1440))
+            for (int i = EmbeddedDataReader.ReadInt32(1436); i < MagicCode_Bytes.Length; i += EmbeddedDataReader.ReadInt32(1440))
 
             {
 
-                WriteMagicCodeFF[i] = b1[i];
+                WriteMagicCodeFF[i] = MagicCode_Bytes[i];
 
             }
 
@@ -411,7 +412,7 @@ namespace QuaroRio
 
             // Check_startAdd must not be greater than the file length, or the buffer size here is
             // negative.
-            byte[] M0tor_OTA_Data = new byte[Read_Bin_File.Length - Check_startAdd];
+            byte[] Image_Data = new byte[Read_Bin_File.Length - Check_startAdd];
 
 
 
@@ -424,7 +425,7 @@ namespace QuaroRio
 
                 {
 
-                    M0tor_OTA_Data[temp_index] = Read_Bin_File[i];
+                    Image_Data[temp_index] = Read_Bin_File[i];
 
                     temp_index += EmbeddedDataReader.ReadInt32(1488);
 
@@ -434,51 +435,51 @@ namespace QuaroRio
 
 
 
-            byte[] M0tor_OTA_MagicChar = Encoding.ASCII.GetBytes(new string(charBuffer));
+            byte[] Marker_Bytes = Encoding.ASCII.GetBytes(new string(versionMarker));
 
 
 
-            bool m0tor_ota_detect = EmbeddedDataReader.ReadInt32(1496) != 0;
+            bool marker_detect = EmbeddedDataReader.ReadInt32(1496) != 0;
 
-            int m0tor_detect_ii = EmbeddedDataReader.ReadInt32(1500);
+            int marker_index = EmbeddedDataReader.ReadInt32(1500);
 
-            for (int i = EmbeddedDataReader.ReadInt32(1504); i <= M0tor_OTA_Data.Length - charBuffer.Length; i += EmbeddedDataReader.ReadInt32(1556))
+            for (int i = EmbeddedDataReader.ReadInt32(1504); i <= Image_Data.Length - versionMarker.Length; i += EmbeddedDataReader.ReadInt32(1556))
 
             {
 
-                // A quick match on four bytes comes first; only then is the full charBuffer
+                // A quick match on four bytes comes first; only then is the full versionMarker
                 // compared byte by byte. Only positions where the whole marker fits are searched.
-                if (M0tor_OTA_Data[i] == M0tor_OTA_MagicChar[EmbeddedDataReader.ReadInt32(1508)] && M0tor_OTA_Data[i + EmbeddedDataReader.ReadInt32(1512)] == M0tor_OTA_MagicChar[EmbeddedDataReader.ReadInt32(1516)] && M0tor_OTA_Data[i + EmbeddedDataReader.ReadInt32(1520)] == M0tor_OTA_MagicChar[EmbeddedDataReader.ReadInt32(1524)] && M0tor_OTA_Data[i + EmbeddedDataReader.ReadInt32(1528)] == M0tor_OTA_MagicChar[EmbeddedDataReader.ReadInt32(1532)])
+                if (Image_Data[i] == Marker_Bytes[EmbeddedDataReader.ReadInt32(1508)] && Image_Data[i + EmbeddedDataReader.ReadInt32(1512)] == Marker_Bytes[EmbeddedDataReader.ReadInt32(1516)] && Image_Data[i + EmbeddedDataReader.ReadInt32(1520)] == Marker_Bytes[EmbeddedDataReader.ReadInt32(1524)] && Image_Data[i + EmbeddedDataReader.ReadInt32(1528)] == Marker_Bytes[EmbeddedDataReader.ReadInt32(1532)])
 
                 {
 
                     //Check Flag
 
-                    m0tor_ota_detect = EmbeddedDataReader.ReadInt32(1536) != 0;
+                    marker_detect = EmbeddedDataReader.ReadInt32(1536) != 0;
 
-                    for (int c = EmbeddedDataReader.ReadInt32(1540); c < charBuffer.Length; c += EmbeddedDataReader.ReadInt32(1548))
+                    for (int c = EmbeddedDataReader.ReadInt32(1540); c < versionMarker.Length; c += EmbeddedDataReader.ReadInt32(1548))
 
                     {
 
-                        if (M0tor_OTA_Data[i + c] != charBuffer[c])
+                        if (Image_Data[i + c] != versionMarker[c])
 
                         {
 
-                            m0tor_ota_detect = EmbeddedDataReader.ReadInt32(1544) != 0;
+                            marker_detect = EmbeddedDataReader.ReadInt32(1544) != 0;
 
                         }
 
                     }    //end for c
 
                     // Records the position of the first full match; if nothing matches,
-                    // m0tor_detect_ii keeps its initial value.
-                    if (m0tor_ota_detect == true)
+                    // marker_index keeps its initial value.
+                    if (marker_detect == true)
 
                     {
 
-                        m0tor_detect_ii = i;
+                        marker_index = i;
 
-                        m0tor_ota_detect = EmbeddedDataReader.ReadInt32(1552) != 0;
+                        marker_detect = EmbeddedDataReader.ReadInt32(1552) != 0;
 
                         break;
 
@@ -490,15 +491,15 @@ namespace QuaroRio
 
 
 
-            byte[] M0tor_Dcode = new byte[EmbeddedDataReader.ReadInt32(1560)];
+            byte[] Version_Bytes = new byte[EmbeddedDataReader.ReadInt32(1560)];
 
             for (int dd = EmbeddedDataReader.ReadInt32(1564); dd < EmbeddedDataReader.ReadInt32(1572); dd += EmbeddedDataReader.ReadInt32(1568))
 
             {
 
                 // Stops copying at the end of the image data, so any bytes after that point in
-                // M0tor_Dcode keep their initial value.
-                if (m0tor_detect_ii + dd >= M0tor_OTA_Data.Length)
+                // Version_Bytes keep their initial value.
+                if (marker_index + dd >= Image_Data.Length)
 
                 {
 
@@ -506,15 +507,15 @@ namespace QuaroRio
 
                 }
 
-                M0tor_Dcode[dd] = M0tor_OTA_Data[m0tor_detect_ii + dd];
+                Version_Bytes[dd] = Image_Data[marker_index + dd];
 
             }
 
-            string M0tor_D_Code = Encoding.ASCII.GetString(M0tor_Dcode);
+            string Version_Text = Encoding.ASCII.GetString(Version_Bytes);
 
 
 
-            string mm = M0tor_D_Code;
+            string mm = Version_Text;
 
             // Builds a one-element delimiter array for splitting the decoded text.
             char[] delimiterChars = new char[EmbeddedDataReader.ReadInt32(1576)];
@@ -525,23 +526,23 @@ namespace QuaroRio
 
 
 
-            int dd1 = EmbeddedDataReader.ReadInt32(1588);
+            int version_start = EmbeddedDataReader.ReadInt32(1588);
 
-            char[] dd1_array = words[EmbeddedDataReader.ReadInt32(1592)].ToUpper().ToCharArray();
+            char[] version_chars = words[EmbeddedDataReader.ReadInt32(1592)].ToUpper().ToCharArray();
 
-            for (int i = EmbeddedDataReader.ReadInt32(1596); i < dd1_array.Length; i += EmbeddedDataReader.ReadInt32(1628))
+            for (int i = EmbeddedDataReader.ReadInt32(1596); i < version_chars.Length; i += EmbeddedDataReader.ReadInt32(1628))
 
             {
 
                 // Looks for the first position where the character at i and the character after it
-                // both fall in their configured ranges; dd1 is then derived from i.
-                if (dd1_array[i] >= EmbeddedDataReader.ReadInt32(1600) && dd1_array[i] <= EmbeddedDataReader.ReadInt32(1604) && dd1_array[i + EmbeddedDataReader.ReadInt32(1608)] >= EmbeddedDataReader.ReadInt32(1612) && dd1_array[i + EmbeddedDataReader.ReadInt32(1616)] <= EmbeddedDataReader.ReadInt32(1620))
+                // both fall in their configured ranges; version_start is then derived from i.
+                if (version_chars[i] >= EmbeddedDataReader.ReadInt32(1600) && version_chars[i] <= EmbeddedDataReader.ReadInt32(1604) && version_chars[i + EmbeddedDataReader.ReadInt32(1608)] >= EmbeddedDataReader.ReadInt32(1612) && version_chars[i + EmbeddedDataReader.ReadInt32(1616)] <= EmbeddedDataReader.ReadInt32(1620))
 
                 {
 
 
 
-                    dd1 = i + EmbeddedDataReader.ReadInt32(1624);
+                    version_start = i + EmbeddedDataReader.ReadInt32(1624);
 
 
 
@@ -555,9 +556,9 @@ namespace QuaroRio
 
 
 
-            // The chosen word is cut at dd1; if no position matched, the initial dd1 value is
-            // used.
-            return words[EmbeddedDataReader.ReadInt32(1632)].Substring(dd1);
+            // The chosen word is cut at version_start; if no position matched, its initial value
+            // is used.
+            return words[EmbeddedDataReader.ReadInt32(1632)].Substring(version_start);
 
         }
 

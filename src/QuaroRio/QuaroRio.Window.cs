@@ -21,19 +21,19 @@ namespace QuaroRio
 
             int i;
             int binaryLength;
-            int addressIndex;
+            int pageIndex;
             int buffIndex = 0;
 
             byte[] downloadPacket;
-            byte[] downloadAddressPacket;
+            byte[] pagePacket;
 
             binaryLength = 0;
-            addressIndex = 0;
+            pageIndex = 0;
 
             // Fixed 4 MiB staging buffer; the slice bin_StartAdd..bin_EndAdd plus padding must
             // fit, or the copy throws IndexOutOfRangeException.
             downloadPacket = new byte[0x400000];
-            downloadAddressPacket = new byte[_Device_PageSize];
+            pagePacket = new byte[_Device_PageSize];
 
             binaryLength = bin_EndAdd - bin_StartAdd;
 
@@ -57,7 +57,7 @@ namespace QuaroRio
             // written to address 0x100000 on lun 0, before any image data.
             if (Memory_Type == 1)
             {
-                _ = Write_Data_array(downloadAddressPacket, 0, 0x100000, _Device_PageSize);
+                _ = Write_Data_array(pagePacket, 0, 0x100000, _Device_PageSize);
                 DateTime delayTime = WaitAndGetTime(100);
             }
 
@@ -84,12 +84,12 @@ namespace QuaroRio
 
                 for (int j = i; j < (i + _Device_PageSize); j++)
                 {
-                    downloadAddressPacket[addressIndex++] = Convert.ToByte(downloadPacket[j]);
+                    pagePacket[pageIndex++] = Convert.ToByte(downloadPacket[j]);
                 }
 
-                addressIndex = 0;
+                pageIndex = 0;
 
-                int size = Write_Data_array(downloadAddressPacket, lun, (uint)(i + _Device_StartAdd), _Device_PageSize);
+                int size = Write_Data_array(pagePacket, lun, (uint)(i + _Device_StartAdd), _Device_PageSize);
 
                 // The waits pump the message loop via DoEvents, keeping the form responsive and
                 // letting the Cancel handler run between USB calls.
@@ -105,7 +105,7 @@ namespace QuaroRio
 
                 for (int j = 0; j < _Device_PageSize; j++)
                 {
-                    if (downloadAddressPacket[j] != read_Data[j])
+                    if (pagePacket[j] != read_Data[j])
                     {
                         // Counts every differing byte; only whether the total is above zero
                         // matters to callers.
@@ -117,21 +117,21 @@ namespace QuaroRio
 
         private void OnDownloadClicked(object sender, EventArgs e)
         {
-            if (context.EraseFirst)
+            if (context.SecondNeedsUpdate)
             {
-                // The erase result replaces the flag, so a later click erases again only if
-                // Device_Compare_Vesrion2 returned true.
-                context.EraseFirst = Device_Compare_Vesrion2(context.ScriptPath, context.Password);
+                // The compare's result replaces the flag, so a later click writes the second part
+                // again only if Device_Compare_Vesrion2 returned true.
+                context.SecondNeedsUpdate = Device_Compare_Vesrion2(context.CurrentSecondVersion, context.UpdateSecondVersion);
             }
 
             // The download runs on the window's thread; its waits pump the message loop meanwhile.
             // A window closed during it loses its quit message there, so the thread then ends the program.
-            secondWorkerThread = new Thread(() => { Invoke(new ThreadStart(USB_Download_Thread)); if (IsDisposed) Application.Exit(); });
+            downloadThread = new Thread(() => { Invoke(new ThreadStart(USB_Download_Thread)); if (IsDisposed) Application.Exit(); });
             this.Change_ButtonState(false, true);
             this.Change_ProgressBar_Text(Color.Black, "", true);
             // Cleared before the worker starts so a previous failure does not abort this run.
             this.error_check = 0;
-            secondWorkerThread.Start();
+            downloadThread.Start();
         }
 
         private void OnCancelClicked(object sender, EventArgs e)
@@ -143,31 +143,31 @@ namespace QuaroRio
             this.Change_ButtonState(true, false);
         }
 
-        private void ResetProgress(int a, int b, int c, int d, int e, bool f)
+        private void ResetProgress(int minimum, int maximum, int count, int percent, int value, bool continueProgress)
         {
-            this.progressBar.Maximum = b;
-            this.progressBar.Minimum = a;
-            this.Progress_Count = c;
-            this.Percent_Prog = d;
-            this.Continue_Prog = f;
-            this.progressBar.Value = e;
+            this.progressBar.Maximum = maximum;
+            this.progressBar.Minimum = minimum;
+            this.Progress_Count = count;
+            this.Percent_Prog = percent;
+            this.Continue_Prog = continueProgress;
+            this.progressBar.Value = value;
         }
 
-        private void UpdateProgressLabel(int a)
+        private void UpdateProgressLabel(int percent)
         {
             // The bar is capped at 100 because the computed percent can exceed it, while the text
             // still shows the uncapped value.
-            if (a >= 100)
+            if (percent >= 100)
             {
                 this.progressBar.Value = 100;
             }
             else
             {
-                this.progressBar.Value = a;
+                this.progressBar.Value = percent;
             }
 
-            this.progressBar.Text = string.Format(CultureInfo.CurrentCulture, "{0}{1}", a, "%");
-            this.percentLabel.Text = string.Format(CultureInfo.CurrentCulture, "{0}{1}", a, "%");
+            this.progressBar.Text = string.Format(CultureInfo.CurrentCulture, "{0}{1}", percent, "%");
+            this.percentLabel.Text = string.Format(CultureInfo.CurrentCulture, "{0}{1}", percent, "%");
         }
 
         /// <summary>
@@ -195,18 +195,18 @@ namespace QuaroRio
                 _DeviceName = "CSR ";
             }
             this.gpsCaptionLabel.Text = "GPS";
-            this.detailLabel.Text = "RD";
-            this.deviceLabel.ForeColor = _color;
-            this.messageLabel.ForeColor = _color;
+            this.rdCaptionLabel.Text = "RD";
+            this.gpsVersionLabel.ForeColor = _color;
+            this.rdVersionLabel.ForeColor = _color;
             if (string.Equals(_txt_GpsVer, "Not Found") || string.Equals(_DeviceName, "CSR "))
             {
-                deviceLabel.Text = "Ver. " + string.Format(_txt_GpsVer, 0, 0);
+                gpsVersionLabel.Text = "Ver. " + string.Format(_txt_GpsVer, 0, 0);
             }
             else
             {
-                this.deviceLabel.Text = _txt_GpsVer;
+                this.gpsVersionLabel.Text = _txt_GpsVer;
             }
-            this.messageLabel.Text = _txt_RdVer;
+            this.rdVersionLabel.Text = _txt_RdVer;
 
             this.Text = "Updater - " + _DeviceName;
         }
@@ -217,11 +217,11 @@ namespace QuaroRio
                 _DeviceName = "CSR ";
             }
             this.gpsCaptionLabel.Text = _txt_GpsVer;
-            this.detailLabel.Text = _txt_RdVer;
+            this.rdCaptionLabel.Text = _txt_RdVer;
             this.gpsCaptionLabel.ForeColor = _color;
-            this.detailLabel.ForeColor = _color;
-            this.deviceLabel.Text = "";
-            this.messageLabel.Text = "";
+            this.rdCaptionLabel.ForeColor = _color;
+            this.gpsVersionLabel.Text = "";
+            this.rdVersionLabel.Text = "";
             this.Text = "Updater - " + _DeviceName;
         }
 
@@ -247,11 +247,11 @@ namespace QuaroRio
             {
                 this.ResetProgress(0, 100, 0, 0, 0, false);
                 gpsCaptionLabel.Text = "GPS";
-                detailLabel.Text = "RD";
+                rdCaptionLabel.Text = "RD";
 
-                // An invalid dongle state is reported as an unsuitable product rather than a
+                // Invalid firmware is reported as an unsuitable product rather than a
                 // failed update.
-                if (!(this.dongleState.IsValid))
+                if (!(this.firmware.IsValid))
                 {
                     Change_ProgressBar_Text(Color.Red, "Not a suitable product", false);
                 }
@@ -266,7 +266,7 @@ namespace QuaroRio
             {
                 Change_ButtonState(true, false);
                 catch_decc();
-                this.Change_VerLabel(Color.Blue, this.context.ImagePath, this.context.ScriptPath, string.Format(this.deviceInfo.Name, 0, 0));
+                this.Change_VerLabel(Color.Blue, this.context.CurrentMainVersion, this.context.CurrentSecondVersion, string.Format(this.deviceInfo.Name, 0, 0));
                 Change_ProgressBar_Text(Color.Blue, "Update successful", false);
             }
             error_check = 0;

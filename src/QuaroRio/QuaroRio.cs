@@ -101,7 +101,7 @@ namespace QuaroRio
         private Button downloadButton;
         private Button cancelButton;
         private Label gpsCaptionLabel;
-        private Label detailLabel;
+        private Label rdCaptionLabel;
         private Label percentLabel;
         private CheckBox continueCheckBox;
         private PictureBox logoPictureBox;
@@ -109,8 +109,8 @@ namespace QuaroRio
         private Label titleLabel;
         private Label fileInfoLabel;
         private Label countLabel;
-        private Label messageLabel;
-        private Label deviceLabel;
+        private Label rdVersionLabel;
+        private Label gpsVersionLabel;
         private PictureBox iconPictureBox;
         private ImageList imageList;
         //--
@@ -129,7 +129,7 @@ namespace QuaroRio
         /// the progress bar or labels has to be made there.
         /// </summary>
         Thread workerThread;
-        Thread secondWorkerThread;
+        Thread downloadThread;
 
         private byte[] firmwareBuffer;
         private byte[] databaseBuffer;
@@ -140,7 +140,7 @@ namespace QuaroRio
         public bool Continue_Prog = false;
         public int Percent_Prog = 0;
 
-        char[] charBuffer;
+        char[] versionMarker;
 
         //--
         private UpdateSettings context;
@@ -148,7 +148,7 @@ namespace QuaroRio
         private byte[] payloadBuffer;
         private SegmentDownloader deviceLoader;
         private RemoteUpdateClient checksumCalculator;
-        private FirmwareImage dongleState;
+        private FirmwareImage firmware;
 
         /// <summary>
         /// The start: builds the window, reads the update package from the "package" folder beside
@@ -158,22 +158,22 @@ namespace QuaroRio
         {
             InitializeComponent();
             context = new UpdateSettings();
-            dongleState = new FirmwareImage();
+            firmware = new FirmwareImage();
             deviceLoader = new SegmentDownloader();
-            charBuffer = "[QuaroRio firmware version record: the version follows.]".ToCharArray();
+            versionMarker = "[QuaroRio firmware version record: the version follows.]".ToCharArray();
 
             string package = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "package");
-            dongleState.BootHeader = ReadImage(package, "BootHeader.bin");
-            dongleState.BootLoader = ReadImage(package, "BootLoader.bin");
-            dongleState.ImageData = ReadImage(package, "ImageData.bin");
-            dongleState.ChecksumData = ReadImage(package, "ChecksumData.bin");
-            if (dongleState.BootHeader != null) context.LogPath = UpdateVer_Check(dongleState.BootHeader, 0);
-            if (dongleState.BootLoader != null) context.Password = UpdateVer_Check(dongleState.BootLoader, 0);
-            if (dongleState.ImageData != null) context.Comment = UpdateVer_Check(dongleState.ImageData, 0);
+            firmware.BootHeader = ReadImage(package, "BootHeader.bin");
+            firmware.BootLoader = ReadImage(package, "BootLoader.bin");
+            firmware.ImageData = ReadImage(package, "ImageData.bin");
+            firmware.ChecksumData = ReadImage(package, "ChecksumData.bin");
+            if (firmware.BootHeader != null) context.UpdateMainVersion = UpdateVer_Check(firmware.BootHeader, 0);
+            if (firmware.BootLoader != null) context.UpdateSecondVersion = UpdateVer_Check(firmware.BootLoader, 0);
+            if (firmware.ImageData != null) context.UpdateDatabaseVersion = UpdateVer_Check(firmware.ImageData, 0);
 
             Connect_USB();
             catch_decc();
-            Change_VerLabel(Color.Black, context.ImagePath, context.ScriptPath, deviceInfo.Name);
+            Change_VerLabel(Color.Black, context.CurrentMainVersion, context.CurrentSecondVersion, deviceInfo.Name);
         }
 
         private static byte[] ReadImage(string folder, string name)
@@ -197,20 +197,20 @@ namespace QuaroRio
 
             // Valid when the device named this entry and the package holds every image that the
             // entry's layout writes.
-            int layout = deviceInfo.StartSector;
-            dongleState.IsValid = product.IsLoaded && product.Model == deviceInfo.Name
-                && (layout == 3 || dongleState.BootHeader != null && dongleState.ImageData != null)
-                && (layout == 1 || layout == 2 || dongleState.BootLoader != null)
-                && (layout != 1 || dongleState.ChecksumData != null);
+            int layout = deviceInfo.Layout;
+            firmware.IsValid = product.IsLoaded && product.Model == deviceInfo.Name
+                && (layout == 3 || firmware.BootHeader != null && firmware.ImageData != null)
+                && (layout == 1 || layout == 2 || firmware.BootLoader != null)
+                && (layout != 1 || firmware.ChecksumData != null);
 
             if (layout == 2)
             {
-                CurrVer_Check_Dongle(constant(2180), constant(2184), deviceInfo.Id);
+                CurrVer_Check_Dongle(constant(2180), constant(2184), deviceInfo.MainPageSize);
             }
             else
             {
-                context.ImagePath = CurrVer_Check(constant(1872), constant(1876), deviceInfo.Id);
-                context.ScriptPath = CurrVer_Check(constant(1932), constant(1936), deviceInfo.Type);
+                context.CurrentMainVersion = CurrVer_Check(constant(1872), constant(1876), deviceInfo.MainPageSize);
+                context.CurrentSecondVersion = CurrVer_Check(constant(1932), constant(1936), deviceInfo.SecondPageSize);
             }
         }
 

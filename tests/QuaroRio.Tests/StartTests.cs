@@ -19,8 +19,8 @@ namespace QuaroRio.Tests
                 Assert.True(TestDevice.Get<Button>(form, "downloadButton").Enabled);
                 Assert.False(TestDevice.Get<Button>(form, "cancelButton").Enabled);
                 Assert.Equal("Updater - #92", form.Text);
-                Assert.Equal(TestDevice.OldMain, TestDevice.Text(form, "deviceLabel"));
-                Assert.Equal(TestDevice.OldSecond, TestDevice.Text(form, "messageLabel"));
+                Assert.Equal(TestDevice.OldMain, TestDevice.Text(form, "gpsVersionLabel"));
+                Assert.Equal(TestDevice.OldSecond, TestDevice.Text(form, "rdVersionLabel"));
             }
         }
 
@@ -55,7 +55,7 @@ namespace QuaroRio.Tests
             string[] models = { "#72", "#92", "#117", "#142" };
             for (int layout = 0; layout < models.Length; layout++)
             {
-                Assert.Equal(layout, table.FindPartition(models[layout], false, null).StartSector);
+                Assert.Equal(layout, table.FindPartition(models[layout], false, null).Layout);
             }
             Assert.Same(table.FindPartition("#72", false, null), table.FindPartition("#999", false, null));
             Assert.Same(table.FindPartition("#72", false, null), table.FindPartition(null, false, null));

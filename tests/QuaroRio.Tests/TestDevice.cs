@@ -119,7 +119,7 @@ namespace QuaroRio.Tests
         {
             _ = form.Handle;
             Click(form, "OnDownloadClicked");
-            Thread download = Get<Thread>(form, "secondWorkerThread");
+            Thread download = Get<Thread>(form, "downloadThread");
             while (download.IsAlive)
             {
                 Application.DoEvents();

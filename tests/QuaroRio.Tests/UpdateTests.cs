@@ -26,8 +26,8 @@ namespace QuaroRio.Tests
                     TestDevice.Download(form);
                     Assert.False(offTheWindowsThread);
                     Assert.Equal("Update successful", TestDevice.Text(form, "percentLabel"));
-                    Assert.Equal(main, TestDevice.Text(form, "deviceLabel"));
-                    Assert.Equal(second, TestDevice.Text(form, "messageLabel"));
+                    Assert.Equal(main, TestDevice.Text(form, "gpsVersionLabel"));
+                    Assert.Equal(second, TestDevice.Text(form, "rdVersionLabel"));
                     foreach (string image in images.Split(' '))
                     {
                         byte[] expected = TestDevice.Image(image);
@@ -85,7 +85,7 @@ namespace QuaroRio.Tests
                     cancel.Stop();
                     bool downloading = TestDevice.Get<Button>(form, "cancelButton").Enabled;
                     TestDevice.Click(form, "OnCancelClicked");
-                    seen = new object[] { downloading, TestDevice.Text(form, "deviceLabel"), TestDevice.Text(form, "messageLabel"), form.Text,
+                    seen = new object[] { downloading, TestDevice.Text(form, "gpsVersionLabel"), TestDevice.Text(form, "rdVersionLabel"), form.Text,
                         TestDevice.Get<Button>(form, "downloadButton").Enabled, TestDevice.Get<Button>(form, "cancelButton").Enabled };
                 };
                 cancel.Start();
@@ -118,7 +118,7 @@ namespace QuaroRio.Tests
                 // As Startup.Main runs the window.
                 Application.Run(form);
             }
-            TestDevice.Get<System.Threading.Thread>(form, "secondWorkerThread").Join();
+            TestDevice.Get<System.Threading.Thread>(form, "downloadThread").Join();
             Assert.True(closedDuringTheDownload);
             Assert.False(endedByTheWatchdog);
         }
@@ -134,38 +134,38 @@ namespace QuaroRio.Tests
 
                 // 0: the second part is compared only when the entry asks for the erase step.
                 TestDevice.Set(form, "deviceInfo", table.FindPartition("#72", false, null));
-                context.ScriptPath = TestDevice.Second;
-                context.LogPath = "261214 build 7";
+                context.CurrentSecondVersion = TestDevice.Second;
+                context.UpdateMainVersion = "261214 build 7";
                 form.Device_Set_Update();
-                Assert.False(context.EraseFirst);
-                Assert.Equal(TestDevice.Main, context.LogPath);
-                Assert.Equal(TestDevice.Page(TestDevice.Marker + "#1282" + TestDevice.Main), context.KeyData);
-                Assert.Equal(TestDevice.Page(TestDevice.Marker + "#1282" + TestDevice.Second), context.IvData);
+                Assert.False(context.SecondNeedsUpdate);
+                Assert.Equal(TestDevice.Main, context.UpdateMainVersion);
+                Assert.Equal(TestDevice.Page(TestDevice.Marker + "#1282" + TestDevice.Main), context.MainVersionPage);
+                Assert.Equal(TestDevice.Page(TestDevice.Marker + "#1282" + TestDevice.Second), context.SecondVersionPage);
 
                 // 1: the main part is written when its version differs.
                 TestDevice.Set(form, "deviceInfo", table.FindPartition("#92", false, null));
-                context.ImagePath = TestDevice.OldMain;
+                context.CurrentMainVersion = TestDevice.OldMain;
                 form.Device_Set_Update();
-                Assert.True(context.VerifyAfterWrite);
-                context.ImagePath = TestDevice.Main;
+                Assert.True(context.MainNeedsUpdate);
+                context.CurrentMainVersion = TestDevice.Main;
                 form.Device_Set_Update();
-                Assert.False(context.VerifyAfterWrite);
+                Assert.False(context.MainNeedsUpdate);
 
                 // 2: only the dongle's page, the firmware and database versions in one.
                 TestDevice.Set(form, "deviceInfo", table.FindPartition("#117", false, null));
-                context.IvData = null;
-                context.LogPath = TestDevice.DongleFirmware;
-                context.Comment = TestDevice.DongleDatabase;
+                context.SecondVersionPage = null;
+                context.UpdateMainVersion = TestDevice.DongleFirmware;
+                context.UpdateDatabaseVersion = TestDevice.DongleDatabase;
                 form.Device_Set_Update();
-                Assert.Equal(TestDevice.Page(TestDevice.DongleFirmware + TestDevice.DongleDatabase), context.KeyData);
-                Assert.Null(context.IvData);
-                Assert.Equal(TestDevice.DongleFirmware, context.LogPath);
+                Assert.Equal(TestDevice.Page(TestDevice.DongleFirmware + TestDevice.DongleDatabase), context.MainVersionPage);
+                Assert.Null(context.SecondVersionPage);
+                Assert.Equal(TestDevice.DongleFirmware, context.UpdateMainVersion);
 
                 // 3: the second part is compared whatever the entry says.
                 TestDevice.Set(form, "deviceInfo", table.FindPartition("#142", false, null));
-                context.ScriptPath = TestDevice.OldSecond;
+                context.CurrentSecondVersion = TestDevice.OldSecond;
                 form.Device_Set_Update();
-                Assert.True(context.EraseFirst);
+                Assert.True(context.SecondNeedsUpdate);
             }
         }
 

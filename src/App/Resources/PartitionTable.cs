@@ -59,7 +59,7 @@ namespace App.Resources
                 // Throws NullReferenceException if the scan reaches a null slot.
                 if (ModelName == this.partitions[count].Name)
                 {
-                    if (!RemoveSufix || !(this.partitions[count].FileName == suffix))
+                    if (!RemoveSufix || !(this.partitions[count].RegionCode == suffix))
                     {
                         return this.partitions[count];
                     }
