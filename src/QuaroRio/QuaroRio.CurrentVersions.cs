@@ -75,8 +75,8 @@ namespace QuaroRio
                 i = i+2;
             }
 
-            String RealFWVersion = MidMethods.mid(SplitData[0], (char)0x33, (int)FirstIndex);
-            return LeftMethods.left(RealFWVersion, (int)(FinalIndex-FirstIndex));
+            String RealFWVersion = MidMethods.mid(SplitData[0], 0x33, FirstIndex);
+            return LeftMethods.left(RealFWVersion, FinalIndex-FirstIndex);
         }        
 
         public void CurrVer_Check_Dongle(int LunType, int MagicCodeAddr, int PageSize)

@@ -18,8 +18,8 @@ namespace QuaroRio
                                      int Memory_Type, int bin_StartAdd, int bin_EndAdd)
         { /* Make default value */
             int result;
-            int page_index = (int)0x00;
-            int Cnt_DBData = (int)0x00;
+            int page_index = 0;
+            int Cnt_DBData = 0;
             int i;
 
             if (error_check > 0) return;
@@ -69,7 +69,7 @@ namespace QuaroRio
 
                 for (hex_addr = i; hex_addr < i + _Device_PageSize; hex_addr++)
                 {
-                    page_data[page_index++] = (byte)write_data[hex_addr];
+                    page_data[page_index++] = write_data[hex_addr];
                 }
 
                 // The index is reset so the next page fills page_data from its start.
@@ -107,7 +107,7 @@ namespace QuaroRio
         public void Download_Process_Fast(byte[] Download_BinaryData, UInt32 _Device_StartAdd, int _Device_PageSize, int lun,
                                           int Memory_Type, int bin_StartAdd, int bin_EndAdd,int progress_gap)
         { /* Make default value */
-            int Cnt_DBData = (int)0x00;
+            int Cnt_DBData = 0;
             int i;
 
             if (error_check > 0) return;
@@ -154,10 +154,10 @@ namespace QuaroRio
             {
                 if (recdatall[iter] != write_data[iter])
                 {
-                    error_check = error_check + (int)2;
+                    error_check = error_check + 2;
                     return;
                 }
-                iter = iter + (int)0x01;
+                iter = iter + 1;
             }
 
        }
@@ -171,7 +171,7 @@ namespace QuaroRio
                                           int Memory_Type)
         { /* Make default value */
             int result;
-            int page_index = (int)0x00;
+            int page_index = 0;
             int i;
 
             if (error_check > 0) return;
@@ -183,7 +183,7 @@ namespace QuaroRio
 
             // ReadBytes returns fewer bytes at the end of the stream, so the length is taken from
             // what was actually read.
-            last_address = (int)data_temp8.Length;
+            last_address = data_temp8.Length;
 
             byte[] write_data = new byte[EmbeddedDataReader.ReadInt32(2468)];
             byte[] page_data = new byte[_Device_PageSize];
@@ -220,7 +220,7 @@ namespace QuaroRio
 
                 for (hex_addr = i; hex_addr < i + _Device_PageSize; hex_addr++)
                 {
-                    page_data[page_index++] = (byte)write_data[hex_addr];
+                    page_data[page_index++] = write_data[hex_addr];
                 }
 
                 page_index = 0;
@@ -265,8 +265,8 @@ namespace QuaroRio
                                           int Memory_Type, int bin_StartAdd, int bin_EndAdd, int progress_gap)
         { /* Make default value */
             int result;
-            int page_index = (int)0x00;
-            int Cnt_DBData = (int)0x00;
+            int page_index = 0;
+            int Cnt_DBData = 0;
             int i;
 
             if (error_check > 0) return;
@@ -294,8 +294,8 @@ namespace QuaroRio
             // 0x200, so the order of these lines matters.
             write_data[0x400] = write_data[0x801];
             write_data[0x401] = write_data[0x802];
-            write_data[0x802] = (byte)((byte)write_data[0x200] ^ (byte)0xFF);
-            write_data[0x803] = (byte)((byte)write_data[0x201] ^ (byte)0xFF);
+            write_data[0x802] = (byte)(write_data[0x200] ^ 0xFF);
+            write_data[0x803] = (byte)(write_data[0x201] ^ 0xFF);
 
             for (int hex_addr = 0; hex_addr < last_address; hex_addr += _Device_PageSize)
             {
@@ -303,7 +303,7 @@ namespace QuaroRio
 
                 for (i = hex_addr; i < hex_addr + _Device_PageSize; i++)
                 {
-                    page_data[page_index++] = (byte)write_data[i];
+                    page_data[page_index++] = write_data[i];
                 }
 
                 page_index = 0;

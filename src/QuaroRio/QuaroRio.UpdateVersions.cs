@@ -515,14 +515,12 @@ namespace QuaroRio
 
 
 
-            string mm = Version_Text;
-
             // Builds a one-element delimiter array for splitting the decoded text.
             char[] delimiterChars = new char[EmbeddedDataReader.ReadInt32(1576)];
 
             delimiterChars[EmbeddedDataReader.ReadInt32(1580)] = (char)EmbeddedDataReader.ReadInt32(1584);
 
-            string[] words = mm.Split(delimiterChars);
+            string[] words = Version_Text.Split(delimiterChars);
 
 
 

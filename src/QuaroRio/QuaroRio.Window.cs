@@ -57,8 +57,8 @@ namespace QuaroRio
             // written to address 0x100000 on lun 0, before any image data.
             if (Memory_Type == 1)
             {
-                _ = Write_Data_array(pagePacket, 0, 0x100000, _Device_PageSize);
-                DateTime delayTime = WaitAndGetTime(100);
+                Write_Data_array(pagePacket, 0, 0x100000, _Device_PageSize);
+                WaitAndGetTime(100);
             }
 
             for (i = 0; i < binaryLength; i += _Device_PageSize)
@@ -84,18 +84,18 @@ namespace QuaroRio
 
                 for (int j = i; j < (i + _Device_PageSize); j++)
                 {
-                    pagePacket[pageIndex++] = Convert.ToByte(downloadPacket[j]);
+                    pagePacket[pageIndex++] = downloadPacket[j];
                 }
 
                 pageIndex = 0;
 
-                int size = Write_Data_array(pagePacket, lun, (uint)(i + _Device_StartAdd), _Device_PageSize);
+                Write_Data_array(pagePacket, lun, (uint)(i + _Device_StartAdd), _Device_PageSize);
 
                 // The waits pump the message loop via DoEvents, keeping the form responsive and
                 // letting the Cancel handler run between USB calls.
-                var waitTime = WaitAndGetTime(100);
+                WaitAndGetTime(100);
                 IntPtr readBuffer = Read_Data_array(0, lun, (int)(i + _Device_StartAdd), _Device_PageSize);
-                var nextWaitTime = WaitAndGetTime(100);
+                WaitAndGetTime(100);
 
                 byte[] read_Data = new byte[_Device_PageSize];
 
