@@ -7,14 +7,14 @@ using System.Resources;
 namespace App.Resources
 {
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), DebuggerNonUserCode]
-    internal sealed class Resources2
+    internal sealed class Resources
     {
         // Fields
         private static CultureInfo resourceCulture;
         private static ResourceManager resourceMan;
 
         // Methods
-        internal Resources2()
+        internal Resources()
         {
         }
 
@@ -39,7 +39,7 @@ namespace App.Resources
             {
                 if (ReferenceEquals(resourceMan, null))
                 {
-                    ResourceManager manager = new ResourceManager(LocalizedStrings.Get(1), typeof(Resources2).Assembly);
+                    ResourceManager manager = new ResourceManager(LocalizedStrings.Get(1), typeof(Resources).Assembly);
                     resourceMan = manager;
                 }
                 return resourceMan;
