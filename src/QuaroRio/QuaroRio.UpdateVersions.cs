@@ -39,7 +39,7 @@ namespace QuaroRio
     {
 
         /// <summary>
-        /// Copies the device flags onto the job first; the Layout cases below may overwrite
+        /// Copies the device flags onto the settings first; the Layout cases below may overwrite
         /// some of them, and any other Layout value keeps the copied flags unchanged.
         /// </summary>
         public void Device_Set_Update()

@@ -47,24 +47,24 @@ namespace App.Resources
 
         /// <summary>
         /// Linear scan for the first entry whose Name equals ModelName. Only when RemoveSufix is
-        /// true are entries whose FileName equals suffix skipped.
+        /// true are entries whose RegionCode equals suffix skipped.
         /// </summary>
         public PartitionEntry FindPartition(string ModelName, bool RemoveSufix, string suffix)
         {
             // Start index and step are embedded values; a step of zero would loop forever on a
             // non-matching table.
-            int count = EmbeddedDataReader.ReadInt32(48);
-            while (count < this.partitions.Length)
+            int index = EmbeddedDataReader.ReadInt32(48);
+            while (index < this.partitions.Length)
             {
                 // Throws NullReferenceException if the scan reaches a null slot.
-                if (ModelName == this.partitions[count].Name)
+                if (ModelName == this.partitions[index].Name)
                 {
-                    if (!RemoveSufix || !(this.partitions[count].RegionCode == suffix))
+                    if (!RemoveSufix || !(this.partitions[index].RegionCode == suffix))
                     {
-                        return this.partitions[count];
+                        return this.partitions[index];
                     }
                 }
-                count += EmbeddedDataReader.ReadInt32(56);
+                index += EmbeddedDataReader.ReadInt32(56);
             }
             // No match returns a fallback entry at an embedded index rather than null, so callers
             // cannot tell a miss from a hit.
